@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using Common = HeavyRainCalculation.ModCommon;
+using Common = HeavyRainCalculation.Common;
 using Grib2Tools;
 using AMEDASGRIB2LIB;
 
@@ -995,10 +995,10 @@ namespace HeavyRainCalculation
                     string aSaveFiles = Get_AppPath_Master() + @"\AMEDAS.CSV";
 	                aRet = AMEDASGRIB2.Get_AMEDAS_GRIB2_Data(aGrib2FileAmedases, aSaveFiles, 1,1);
 
-                    float aIdo_Start = clsGRIBCore.gIdo_Start;
-                    float aIdo_End = clsGRIBCore.gIdo_End;
-                    float aKeido_Start = clsGRIBCore.gKeido_Start;
-                    float aKeido_End = clsGRIBCore.gKeido_End;
+                    double aIdo_Start = clsGRIBCore.gIdo_Start;
+                    double aIdo_End = clsGRIBCore.gIdo_End;
+                    double aKeido_Start = clsGRIBCore.gKeido_Start;
+                    double aKeido_End = clsGRIBCore.gKeido_End;
                     int aIdo_Cnt = clsGRIBCore.gIdo_Cnt;
                     int aKeido_Cnt = clsGRIBCore.gKeido_Cnt;
 

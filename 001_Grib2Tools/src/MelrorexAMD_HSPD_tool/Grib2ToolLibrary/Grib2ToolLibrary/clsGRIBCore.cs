@@ -4,10 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 
-using clsAmdhspdUtil;
-using clsAmdhspd;
-using clsNetCDF;
-using ExcelUtil;
 using System.ComponentModel;
 
 namespace Grib2Tools
