@@ -309,6 +309,12 @@ namespace Grib2Tools
             if (aSkipCnt != 9999)
             {
                 Write_GRIB2_Convert_DataCore2();
+
+                GRIB2_ALL_ProcessDelegate dlg = new GRIB2_ALL_ProcessDelegate(Write_GRIB2_DataA);
+                if (dlg(aOutFile, aInfoFlag, aSkipCnt) != 0)
+                {
+                    return -3;
+                }
             }
 
                 System.GC.Collect();

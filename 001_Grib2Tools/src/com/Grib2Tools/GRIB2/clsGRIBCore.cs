@@ -248,7 +248,12 @@ namespace Grib2Tools
                                 KEIDO_END = gKeido_End;
                             }
 
-                            throw new NotSupportedException("Grib2 failed to find data of record");
+                            clsGRIBCore.GRIB2_SELECT_ProcessDelegate dlg = new clsGRIBCore.GRIB2_SELECT_ProcessDelegate(clsGRIBCore.Write_GRIB2_DataS);
+                            int DLG_RTN = dlg(OUTPUT_FILE, IDO_START, KEIDO_START, IDO_END, KEIDO_END, rec_count, PARM_TYPE);
+                            if (DLG_RTN != 0)
+                            {
+                                throw new NotSupportedException("Grib2 failed to find data of record");
+                            }
                         }
                         GC.Collect();
                     }
