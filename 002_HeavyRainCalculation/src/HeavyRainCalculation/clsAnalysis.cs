@@ -164,7 +164,7 @@ namespace HeavyRainCalculation
                 }
                 gHOUR48_RAIN_DATA[aIdoIdx, aKeidoIdx] = kpg;
 
-                for (kpb = kpd; kpb < kpe; kpb++)
+                for (kpb = kpd; kpb <= kpe; kpb++)
                 {
                     kpg = 0;
 
@@ -249,7 +249,7 @@ namespace HeavyRainCalculation
                 }
                 gCUSTOM_RAIN_DATA[aIdoIdx, aKeidoIdx] = kpg;
 
-                for (kpb = kpd; kpb < kpe; kpb++)
+                for (kpb = kpd; kpb <= kpe; kpb++)
                 {
                     kpg = 0;
 

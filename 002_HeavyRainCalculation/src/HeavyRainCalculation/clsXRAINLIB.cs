@@ -935,6 +935,7 @@ namespace HeavyRainCalculation
             try
             {
                 string[] aInputlAmedasFiles = System.IO.Directory.GetFiles(Common.DEF_INPUT_AMEDAS_DIR, "*_ANAL_grib2.bin", System.IO.SearchOption.AllDirectories);
+                Array.Sort(aInputlAmedasFiles);
 
                 if (1 > aInputlAmedasFiles.Length)
                 {

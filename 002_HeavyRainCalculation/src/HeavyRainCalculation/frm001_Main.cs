@@ -40,6 +40,7 @@ namespace HeavyRainCalculation
 					this.txtXRAINDir.Text = Common.DEF_INPUT_XRAINCSV_DIR;
 
 					clsXRAINLIB.gXRAIN_DirFiles = Directory.GetFiles(Common.DEF_INPUT_XRAINCSV_DIR, "*.CSV", SearchOption.TopDirectoryOnly);
+					Array.Sort(clsXRAINLIB.gXRAIN_DirFiles);
 				}
 			}
 			catch (System.Exception ex)
@@ -121,6 +122,7 @@ namespace HeavyRainCalculation
 
 					// 入力解析雨量データ・ファイル数をファイル数を取得する
 					clsXRAINLIB.gXRAIN_DirFiles = Directory.GetFiles(Common.DEF_INPUT_XRAINCSV_DIR, "*.CSV", SearchOption.TopDirectoryOnly);
+					Array.Sort(clsXRAINLIB.gXRAIN_DirFiles);
 				}
 
 				if (clsXRAINLIB.gXRAIN_DirFiles == null || clsXRAINLIB.gXRAIN_DirFiles.Length < 1)
@@ -343,6 +345,7 @@ namespace HeavyRainCalculation
 			{
 				// 時刻毎に出力したXRAINファイルをセットする。
 				clsXRAINLIB.gXRAIN_DirFiles = System.IO.Directory.GetFiles(Common.DEF_OUTPUT_XRAINTIMECSV_DIR, "*.CSV", SearchOption.TopDirectoryOnly);
+				Array.Sort(clsXRAINLIB.gXRAIN_DirFiles);
 
 				// エンコードを"SHIFT-JIS"に設定
 				System.Text.Encoding Enc = System.Text.Encoding.GetEncoding("shift_jis");
@@ -531,7 +534,6 @@ namespace HeavyRainCalculation
                             // 読み込んだ xrain ファイル名をセット clsXRAINLIB.gXRAIN_FileName に格納される。
                             ret = clsXRAINLIB.Read_CSVTIMES_FILEs_IDO(strXRAIN_FileName, j);
 
-                            if (Common.INPUT_SOILGeology == 1)
 					        {
 						        ret = clsAnalysis.Setup_Geology_ParameterData(n, j);
                             }
