@@ -410,6 +410,7 @@ namespace Grib2Tools
 								return -2;
 							}
 							Write_GRIB2_Convert_DataCore2();
+							Make_IdoKeido_Mesh();
 							if (wIdo_Start == 0.0 && wIdo_End == 0.0)
 							{
 								wIdo_Start = gIdo_Start;
