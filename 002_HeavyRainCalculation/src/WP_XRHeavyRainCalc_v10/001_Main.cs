@@ -104,6 +104,7 @@ namespace HeavyRainCalculation
                 numLowereLimit.Value = (Decimal)Common.INPUT_LowereLimit;
                 numRainfallTime1.Value = Common.INPUT_RainfallTime1;
                 tabControl1.SelectedIndex = Common.INPUT_SOILParamType;
+                chkGeology.Checked = (Common.INPUT_SOILGeology == 1);
 
                 clsCreateIniFile.ReadIniData_Type1Key(
                     out value[0], out value[1], out value[2], out value[3], out value[4],
