@@ -20,16 +20,16 @@ namespace Grib2Tools
 
 		//節番号 0 - 8 ごとの読込みケース
 		//1:解析雨量（テンプレート 4.50008 / 5.200 ランレングス）
-		public static string[] TYPE_CASE01 = { "A", "A", "A", "", "A", "A", "A", "A", "A" };
+		private static string[] TYPE_CASE01 = { "A", "A", "A", "", "A", "A", "A", "A", "A" };
 		//7,8:ＭＳＭ（テンプレート 4.8 / 5.0 単純圧縮）
 		public static string[] TYPE_CASE08 = { "A", "A", "A", "", "D", "B", "A", "B", "A" };
 		//7,8:ＭＳＭ 第4節が 34 オクテット（テンプレート 4.0）
 		public static string[] TYPE_CASE08A = { "A", "A", "A", "", "C", "B", "A", "B", "A" };
 
-		public static string TYPE_NAME01 = "Ggis1km_Prr60lv_ANAL";
-		public static string TYPE_NAME07 = "MSM_GPV_Rjp_Lsurf";
+		private static string TYPE_NAME01 = "Ggis1km_Prr60lv_ANAL";
+		private static string TYPE_NAME07 = "MSM_GPV_Rjp_Lsurf";
 		public static string TYPE_NAME07A = "MSM_GPV_Rjp_Lsurf_4.0";
-		public static string TYPE_NAME08 = "MSM_GPV_Rjp_L-pall";
+		private static string TYPE_NAME08 = "MSM_GPV_Rjp_L-pall";
 		public static string TYPE_NAME08A = "MSM_GPV_Rjp_L-pall_4.0";
 
 		[Browsable(false), EditorBrowsable(EditorBrowsableState.Never)]
