@@ -269,6 +269,7 @@ namespace Grib2Tools
 				bool wStartFlag = true;
 				bool wHeaderFlag = true;
 				clsGrib2Control.SECTION4_COUNTS = 0;
+				Make_IdoKeido_Mesh();
 				while (clsGrib2Control.raf.Position < clsGrib2Control.raf.Length)
 				{
                     Application.DoEvents();
@@ -410,7 +411,6 @@ namespace Grib2Tools
 								return -2;
 							}
 							Write_GRIB2_Convert_DataCore2();
-							Make_IdoKeido_Mesh();
 							if (wIdo_Start == 0.0 && wIdo_End == 0.0)
 							{
 								wIdo_Start = gIdo_Start;
