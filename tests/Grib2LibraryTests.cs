@@ -162,13 +162,16 @@ namespace HeavyRainCalculation.Tests
             // level 0 (no data) is left blank
             Assert.Equal(",10,10,10,0.5,0.5,0.5,", string.Join(",", lines[2].Split(',').Skip(6)));
 
-            File.WriteAllLines(Out("gemax.txt"), new[] { "1", "5" });
+            // block maxima (the default mode): the grid's maximum 10 reaches threshold 1, not 20
+            File.WriteAllLines(Out("gemax.txt"), new[] { "1", "20" });
             Assert.Equal(0, clsGRIBCore.FileRead_GEMAX_Data(Out("gemax.txt")));
             clsGRIBCore.glblDateStStr = "2020/07/04";
             clsGRIBCore.glblDateEdStr = "2020/07/05";
             Directory.CreateDirectory(Out("aria4"));
             Assert.Equal(0, clsGRIBCore.Get_Aria_RainData4(Out(@"aria4\x.CSV"), 35.0, 135.0, 34.8, 135.3, 0));
-            Assert.Equal(new[] { "2020_0704_0705_1.CSV", "2020_0704_0705_5.CSV" }, Directory.GetFiles(Out("aria4")).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(new[] { "2020_0704_0705_1.CSV", "2020_0704_0705_20.CSV" }, Directory.GetFiles(Out("aria4")).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal("2020/07/04,03:00:00,10.00", File.ReadAllLines(Out(@"aria4\2020_0704_0705_1.CSV")).Last());
+            Assert.DoesNotContain(File.ReadAllLines(Out(@"aria4\2020_0704_0705_20.CSV")), l => l.StartsWith("2020/07/04"));
         }
 
         [Fact]

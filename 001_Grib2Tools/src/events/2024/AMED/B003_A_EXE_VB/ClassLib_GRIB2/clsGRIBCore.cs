@@ -461,7 +461,7 @@ namespace Grib2Tools
                                         if (aMaxRain >= gData_GeMaxData[y])
                                         {
                                             apStr.Append("," + String.Format("{0:###0.#0}", aMaxRain).Trim());
-
+                                            gGeMaxRain_Flag = 1; //降水・非降水フラグ
                                         }
                                         else
                                         {
