@@ -115,17 +115,24 @@ namespace HeavyRainCalculation.Tests
             string[] box = File.ReadAllLines(Out(@"box\box.CSV")).Skip(7).Where(l => l != "").ToArray();
             Assert.Equal(new[] { ",135.1000000,135.2000000,135.3000000", "34.9000000,10,10,10", "34.8000000,0.5,0.5,-1" }, box);
 
-            clsGRIBCore.Core_FileRead_CSV_Data(1, Out(@"box\box.CSV"), 0);
-            Assert.Equal(3, clsGRIBCore.gIdo_Cnt);
-            Assert.Equal(4, clsGRIBCore.gKeido_Cnt);
-            clsGRIBCore.Core_FileRead_CSV_Data(1, Out("a.CSV"), 1);
-            Assert.Equal(V(Grib2DecodeTests.Levels, 1, 0), clsGRIBCore.gGrib_Data[1, 0]);
+            // the whole grid, written and read back
+            double[,] grid = (double[,])clsGRIBCore.gGrib_Data.Clone();
+            clsGRIBCore.Core_FileWrite_GRIB_Data(Out(@"box\all.CSV"), 35.0, 135.0, 34.8, 135.3, 0);
+            clsGRIBCore.Core_FileRead_CSV_Data(1, Out(@"box\all.CSV"), 1);
+            Assert.Equal(0, clsGRIBCore.ERROR_CODE);
+            Assert.Equal(grid, clsGRIBCore.gGrib_Data);
             Assert.Equal(34.8, clsGRIBCore.gIdo_XYData[2], 5);
 
+            // each re-cut is named after the time of its own CSV (03:00, then 04:00)
+            File.WriteAllLines(Out("b.CSV"), File.ReadAllLines(Out("a.CSV")).Select((l, i) => i == 0 ? l.Replace(" 03:00:00", " 04:00:00") : l), System.Text.Encoding.UTF8);
+            clsGRIBCore.gSECTION4_MAXCnt = 2;
             clsGRIBCore.Core_Read_CSV_DataFileS_OutType = 1;
             clsGRIBCore.Core_Read_CSV_DataFileS(1, Out("a.CSV"), Out(@"csvs\out.CSV"), 1, 34.89, 135.11, 34.79, 135.31);
-            string csv = Directory.GetFiles(Out("csvs"), "*.CSV", SearchOption.AllDirectories).Single();
-            Assert.Equal(new[] { "34.9000015,10,10,10", "34.7999992,0.5,0.5,-1" }, File.ReadAllLines(csv).Skip(8).ToArray());
+            clsGRIBCore.Core_Read_CSV_DataFileS(1, Out("b.CSV"), Out(@"csvs\out.CSV"), 1, 34.89, 135.11, 34.79, 135.31);
+            Assert.Equal(0, clsGRIBCore.ERROR_CODE);
+            string[] csvs = Directory.GetFiles(Out(@"csvs\2020"), "*.CSV", SearchOption.AllDirectories);
+            Assert.Equal(new[] { "20200704_030000_01.CSV", "20200704_040000_01.CSV" }, csvs.Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(new[] { "34.9000015,10,10,10", "34.7999992,0.5,0.5,-1" }, File.ReadAllLines(Out(@"csvs\2020\07\04\20200704_030000_01.CSV")).Skip(8).ToArray());
         }
 
         [Fact]

@@ -384,6 +384,7 @@ namespace Grib2Tools
                 gGrib_DateDDDD = gGrib_DateTime.Substring(8, 2);
                 gGrib_DateHHHH = gGrib_DateTime.Substring(11, 2);
                 gGrib_Datemmmm = gGrib_DateTime.Substring(14, 2);
+                gGrib_JAPAN_FILE_DATETIME_STR = String.Format("{0:yyyyMMdd_HHmmss}", DateTime.Parse(gGrib_DateTime)).Trim() + ".CSV";
                 
                     switch (wAppDir)
                     {
@@ -750,7 +751,7 @@ namespace Grib2Tools
                 //ファイル出力する
                 using (StreamWriter jWriter = new StreamWriter(wOutFile, false,System.Text.Encoding.Default))
                 {
-                    jWriter.WriteLine(wStrBuld.ToString());
+                    jWriter.Write(wStrBuld.ToString());
                     jWriter.Close();
                     jWriter.Dispose();
                 }
