@@ -112,16 +112,20 @@ namespace HeavyRainCalculation.Tests
             int[] second = first.Select(x => 200 - x).ToArray();
             var w = new Grib2FileWriter();
             w.AddSimpleRecord(first, 100f, 1, 1, 8);
-            w.AddSimpleRecord(second, 250f, -1, 2, 8, true);
+            // the 4.0 record lies on the 850 hPa surface: type 100, scale factor -2 (signed octet 24)
+            w.AddSimpleRecord(second, 250f, -1, 2, 8, true, 100, -2, 850);
             string file = Path.Combine(dir, MsmName);
             w.Write(file);
 
-            clsGRIBCore.Core_Read_GRIB2_DataFileA(file, Path.Combine(dir, "out.CSV"), 1, 1);
+            clsParameterCategorys.SELECT_OUT = new[] { 1, 1 };
+            AMEDASGRIB2.Get_AMEDAS_GRIB2_Data(file, Path.Combine(dir, "out.CSV"), 1, 1);
 
             Assert.Equal(8, clsGribDataType.GRIB_DATATYPE_NUMBER);
             Assert.Equal(clsGribDataType.TYPE_NAME08A, clsGribDataType.FILE_TYPE_NAME);
             // (R + X * 2^E) / 10^D
             AssertGrid(k => (250 + second[k] * 0.5) / 100);
+            Assert.EndsWith(",100,-2,850", File.ReadLines(Path.Combine(dir, "out.CSV")).First());
+            Assert.Equal(new[] { "", "850 hPa" }, clsParameterCategorys.GSELECT_VALUE);
         }
 
         [Fact]

@@ -30,10 +30,10 @@ namespace HeavyRainCalculation.Tests
         }
 
         /// <summary>Model GPV: template 4.8 (58 octets) or 4.0 (34 octets), 5.0 (simple packing), 7.0.</summary>
-        public void AddSimpleRecord(int[] packed, float r, int e, int d, int nbit, bool template40 = false)
+        public void AddSimpleRecord(int[] packed, float r, int e, int d, int nbit, bool template40 = false, int surface = 1, int scale = 0, int value = 0)
         {
             int len4 = template40 ? 34 : 58;
-            var s4 = Section(4, len4, b => { b.Add2(0); b.Add2(template40 ? 0 : 8); b.Add(0, 0, 2, 0, 31); b.Add2(0); b.Add(0, 1); b.Add4(0); b.Add(1, 0); b.Add4(0); b.Add(255, 0); b.Add4(0); if (!template40) AddTime(b); });
+            var s4 = Section(4, len4, b => { b.Add2(0); b.Add2(template40 ? 0 : 8); b.Add(0, 0, 2, 0, 31); b.Add2(0); b.Add(0, 1); b.Add4(0); b.Add(surface, Math.Abs(scale) | (scale < 0 ? 0x80 : 0)); b.Add4(value); b.Add(255, 0); b.Add4(0); if (!template40) AddTime(b); });
             var s5 = Section(5, 21, b => { b.Add4(packed.Length); b.Add2(0); b.AddRange(BigEndian(BitConverter.GetBytes(r))); b.Add2(e); b.Add2(d); b.Add(nbit, 0); });
             var bits = new BitPacker();
             foreach (int x in packed) bits.Put(x, nbit);

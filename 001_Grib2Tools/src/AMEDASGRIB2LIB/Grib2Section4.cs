@@ -550,7 +550,7 @@ namespace Grib2Tools
             DATA_23 = GribNumbers.int1(raf);
 
             // 24 - 第1固定面のスケール・ファクター
-            DATA_24 = GribNumbers.int1(raf);
+            DATA_24 = GribNumbers.int1Signed(raf);
 
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
@@ -768,7 +768,7 @@ namespace Grib2Tools
             DATA_23 = GribNumbers.int1(raf);
 
             // 24 - 第1固定面のスケール・ファクター
-            DATA_24 = GribNumbers.int1(raf);
+            DATA_24 = GribNumbers.int1Signed(raf);
 
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
@@ -987,7 +987,7 @@ namespace Grib2Tools
             DATA_23 = GribNumbers.int1(raf);
 
             // 24 - 第1固定面のスケール・ファクター
-            DATA_24 = GribNumbers.int1(raf);
+            DATA_24 = GribNumbers.int1Signed(raf);
 
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
@@ -1141,7 +1141,7 @@ namespace Grib2Tools
             DATA_23 = GribNumbers.int1(raf);
 
             // 24 - 第1固定面のスケール・ファクター
-            DATA_24 = GribNumbers.int1(raf);
+            DATA_24 = GribNumbers.int1Signed(raf);
 
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
@@ -1331,7 +1331,7 @@ namespace Grib2Tools
             DATA_23 = GribNumbers.int1(raf);
 
             // 24 - 第1固定面のスケール・ファクター
-            DATA_24 = GribNumbers.int1(raf);
+            DATA_24 = GribNumbers.int1Signed(raf);
 
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
@@ -1515,7 +1515,7 @@ namespace Grib2Tools
             DATA_23 = GribNumbers.int1(raf);
 
             // 24 - 第1固定面のスケール・ファクター
-            DATA_24 = GribNumbers.int1(raf);
+            DATA_24 = GribNumbers.int1Signed(raf);
 
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);

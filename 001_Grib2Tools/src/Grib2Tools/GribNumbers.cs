@@ -21,6 +21,16 @@ namespace Grib2Tools
 		}
 
 		/// <summary>
+		/// 1 オクテット 符号付き（スケール・ファクター）
+		/// </summary>
+		[Browsable(false), EditorBrowsable(EditorBrowsableState.Never)]
+		public static int int1Signed(FileStream raf)
+		{
+			int a = int1(raf);
+			return (1 - ((a & 0x80) >> 6)) * (a & 0x7f);
+		}
+
+		/// <summary>
 		/// 2 オクテット 符号付き
 		/// </summary>
 		[Browsable(false), EditorBrowsable(EditorBrowsableState.Never)]
