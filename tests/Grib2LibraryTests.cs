@@ -123,6 +123,10 @@ namespace HeavyRainCalculation.Tests
             Assert.Equal(grid, clsGRIBCore.gGrib_Data);
             Assert.Equal(34.8, clsGRIBCore.gIdo_XYData[2], 5);
 
+            clsGRIBCore.Core_FileRead_CSV_Data(1, Out(@"box\box.CSV"), 0);
+            Assert.Equal(3, clsGRIBCore.gIdo_Cnt);
+            Assert.Equal(4, clsGRIBCore.gKeido_Cnt);
+
             // each re-cut is named after the time of its own CSV (03:00, then 04:00)
             File.WriteAllLines(Out("b.CSV"), File.ReadAllLines(Out("a.CSV")).Select((l, i) => i == 0 ? l.Replace(" 03:00:00", " 04:00:00") : l), System.Text.Encoding.UTF8);
             clsGRIBCore.gSECTION4_MAXCnt = 2;
