@@ -142,7 +142,8 @@ namespace HeavyRainCalculation.Tests
         [Fact]
         public void GridCsvToAMissingFolderFailsWithItsErrorCode()
         {
-            clsGRIBCore.Core_Read_GRIB2_DataFileA(file, Out("a.CSV"), 0, 1);
+            clsGRIBCore.Core_Read_GRIB2_DataFileA(file, Out(@"nowhere\a.CSV"), 0, 1);
+            Assert.Equal(9070, clsGRIBCore.ERROR_CODE);
             clsGRIBCore.Core_FileWrite_GRIB_Data(Out(@"nowhere\box.CSV"), 34.9, 135.1, 34.8, 135.3, 0);
             Assert.Equal(9230, clsGRIBCore.ERROR_CODE);
 

@@ -543,9 +543,14 @@ namespace Grib2Tools
 					}
 				};
 				ThreadStart threadMethod = threadStart;
-				Thread workThread = new Thread(threadMethod);
+				Exception threadEx = null;
+				Thread workThread = new Thread(delegate() { try { threadMethod(); } catch (Exception ex) { threadEx = ex; } });
 				workThread.Start();
 				workThread.Join();
+				if (threadEx != null)
+				{
+					throw threadEx;
+				}
 			}
 			catch (Exception ex)
 			{
