@@ -123,9 +123,10 @@ namespace HeavyRainCalculation.Tests
             Assert.Equal(grid, clsGRIBCore.gGrib_Data);
             Assert.Equal(34.8, clsGRIBCore.gIdo_XYData[2], 5);
 
+            // the box's header counts its own rows and columns
             clsGRIBCore.Core_FileRead_CSV_Data(1, Out(@"box\box.CSV"), 0);
-            Assert.Equal(3, clsGRIBCore.gIdo_Cnt);
-            Assert.Equal(4, clsGRIBCore.gKeido_Cnt);
+            Assert.Equal(2, clsGRIBCore.gIdo_Cnt);
+            Assert.Equal(3, clsGRIBCore.gKeido_Cnt);
 
             // each re-cut is named after the time of its own CSV (03:00, then 04:00)
             File.WriteAllLines(Out("b.CSV"), File.ReadAllLines(Out("a.CSV")).Select((l, i) => i == 0 ? l.Replace(" 03:00:00", " 04:00:00") : l), System.Text.Encoding.UTF8);
@@ -158,6 +159,7 @@ namespace HeavyRainCalculation.Tests
             clsGRIBCore.Core_Read_GRIB2_DataFileS(file, Out(@"se\area.CSV"), 0, 0, 34.5, 136.0, 34.0, 137.0);
             string csv = Directory.GetFiles(Out("se"), "*.CSV", SearchOption.AllDirectories).Single();
             Assert.Equal(new[] { ",135.3000000", "34.8000000,-1" }, File.ReadAllLines(csv).Skip(7).ToArray());
+            Assert.Equal(new[] { "格子数  ,1", "格子数  ,1" }, new[] { File.ReadAllLines(csv)[3], File.ReadAllLines(csv)[6] });
 
             clsGRIBCore.Core_Read_GRIB2_DataFileS(Out(Grib2DecodeTests.AnalName.Replace("03", "04")), Out(@"se\none.CSV"), 0, 0, 35.0, 135.0, 34.8, 135.3);
             Assert.Equal(9020, clsGRIBCore.ERROR_CODE);

@@ -704,13 +704,13 @@ namespace Grib2Tools
 				wWriteStr.Append(Environment.NewLine);
 				wWriteStr.Append("格子間隔," + string.Format("{0:###0.######0}", gIdo_Dt).Trim());
 				wWriteStr.Append(Environment.NewLine);
-				wWriteStr.Append("格子数  ," + gIdo_Cnt.ToString().Trim());
+				wWriteStr.Append("格子数  ," + (wIdoEndIdx - wIdoStartIdx + 1).ToString().Trim());
 				wWriteStr.Append(Environment.NewLine);
 				wWriteStr.Append("初期経度," + string.Format("{0:###0.######0}", gKeido_XYData[wKeidoStartIdx]).Trim());
 				wWriteStr.Append(Environment.NewLine);
 				wWriteStr.Append("格子間隔," + string.Format("{0:###0.######0}", gKeido_Dt).Trim());
 				wWriteStr.Append(Environment.NewLine);
-				wWriteStr.Append("格子数  ," + gKeido_Cnt.ToString().Trim());
+				wWriteStr.Append("格子数  ," + (wKeidoEndIdx - wKeidoStartIdx + 1).ToString().Trim());
 				wWriteStr.Append(Environment.NewLine);
 				for (int wKeidoIdx = wKeidoStartIdx; wKeidoIdx <= wKeidoEndIdx; wKeidoIdx++)
 				{

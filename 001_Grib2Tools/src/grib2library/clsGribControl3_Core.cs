@@ -722,13 +722,13 @@ namespace Grib2Tools
                 wStrBuld.Append(Environment.NewLine);
                 wStrBuld.Append("格子間隔," + String.Format("{0:###0.######0}", gIdo_Dt).Trim());
                 wStrBuld.Append(Environment.NewLine);
-                wStrBuld.Append("格子数  ," + gIdo_Cnt.ToString().Trim());
+                wStrBuld.Append("格子数  ," + (Idoppnt - Idoipnt + 1).ToString().Trim());
                 wStrBuld.Append(Environment.NewLine);
                 wStrBuld.Append("初期経度," + String.Format("{0:###0.######0}", gKeido_XYData[Idowpnt]).Trim());
                 wStrBuld.Append(Environment.NewLine);
                 wStrBuld.Append("格子間隔," + String.Format("{0:###0.######0}", gKeido_Dt).Trim());
                 wStrBuld.Append(Environment.NewLine);
-                wStrBuld.Append("格子数  ," + gKeido_Cnt.ToString().Trim());
+                wStrBuld.Append("格子数  ," + (Idoqpnt - Idowpnt + 1).ToString().Trim());
                 wStrBuld.Append(Environment.NewLine);
 
                 int ii;
