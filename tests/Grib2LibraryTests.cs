@@ -61,6 +61,9 @@ namespace HeavyRainCalculation.Tests
         [Fact]
         public void TimeSeriesByPointRowAndColumn()
         {
+            // a latitude file left by an earlier run is started again, header first
+            Directory.CreateDirectory(Path.Combine(clsGRIBCore.Get_UserPath(), "2020"));
+            File.WriteAllText(Path.Combine(clsGRIBCore.Get_UserPath(), "2020", "2020_35_0000000.CSV"), "2020/07/04,00:00:00,9,9,9,9\r\n");
             clsGRIBCore.Core_Read_GRIB2_DataFileTM(file, Out(@"tm\out.CSV"), 9998, 0, 35.0, 135.0, 34.8, 135.3);
             string[] points = Directory.GetFiles(Out(@"tm\2020"));
             Assert.Equal(12, points.Length);

@@ -187,7 +187,7 @@ namespace Grib2Tools
                     }
 
                     //既存のファイルに追加
-                    if (File.Exists(mGribFilename) == true)
+                    if (File.Exists(mGribFilename) == true && flg == true)
                     {
                         tmpS = new StringBuilder();
                         tmpS.Append(mGribDateTm);
