@@ -34,6 +34,8 @@ namespace HeavyRainCalculation.Tests
 
         public void Dispose()
         {
+            clsGRIBCore.gEXEC_Stop_Flag = false;
+            clsGRIBCore.gDIdoCnt = clsGRIBCore.gDKeidoCnt = 80;
             Directory.Delete(dir, true);
         }
 
@@ -189,6 +191,13 @@ namespace HeavyRainCalculation.Tests
             Assert.Equal(new[] { "2020_0704_0705_1.CSV", "2020_0704_0705_20.CSV" }, Directory.GetFiles(Out("aria4")).Select(Path.GetFileName).OrderBy(n => n));
             Assert.Equal("2020/07/04,03:00:00,10.00", File.ReadAllLines(Out(@"aria4\2020_0704_0705_1.CSV")).Last());
             Assert.DoesNotContain(File.ReadAllLines(Out(@"aria4\2020_0704_0705_20.CSV")), l => l.StartsWith("2020/07/04"));
+
+            // a stop ends the area files after the current block: blocks of one cell, one file
+            clsGRIBCore.gDIdoCnt = clsGRIBCore.gDKeidoCnt = 1;
+            clsGRIBCore.gEXEC_Stop_Flag = true;
+            Directory.CreateDirectory(Out("stop"));
+            clsGRIBCore.Get_Aria_RainData2(Out(@"stop\x.CSV"), 35.0, 135.0, 34.8, 135.3, 0);
+            Assert.Single(Directory.GetFiles(Out("stop")));
         }
 
         [Fact]

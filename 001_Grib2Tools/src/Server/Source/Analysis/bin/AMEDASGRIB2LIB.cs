@@ -473,6 +473,10 @@ namespace Grib2Tools
                     }
                     //                
                     VBStart_Num = VBStart_Num + gDIdoCnt;
+                    if (gEXEC_Stop_Flag)
+                    {
+                        break;
+                    }
                 }
             }
             catch (Exception ex)
