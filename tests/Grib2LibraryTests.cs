@@ -109,6 +109,15 @@ namespace HeavyRainCalculation.Tests
             clsGRIBCore.Core_Read_GRIB2_DataFileMESH(file, Out(@"mesh\out.CSV"), 9998, 0, 0, 0, 0, 0, 1);
             Assert.False(File.Exists(Out(@"mesh\7118.CSV")));
             Assert.Equal("7118", clsGRIBCore.Convert_Mesh1(0, 0));
+
+            // 50 columns fill one 80-column block: no second block (7119) is written
+            var w = new Grib2FileWriter { Ni = 50, Lo2 = 139.9 };
+            w.AddLevelRecord(Enumerable.Repeat(1, 150).ToArray(), Grib2DecodeTests.LevelValues);
+            w.Write(Out(Grib2DecodeTests.AnalName));
+            clsCommon.gLoad_MeshData1 = new[] { "7118", "7119" };
+            clsGRIBCore.Core_Read_GRIB2_DataFileMESH(Out(Grib2DecodeTests.AnalName), Out(@"wide\out.CSV"), 9998, 0, 0, 0, 0, 0, 1);
+            Assert.True(File.Exists(Out(@"wide\7118.CSV")));
+            Assert.False(File.Exists(Out(@"wide\7119.CSV")));
         }
 
         [Fact]

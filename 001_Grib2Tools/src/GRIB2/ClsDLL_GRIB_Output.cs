@@ -167,13 +167,13 @@ namespace Grib2Tools
 				string wDirStr80 = "";
 
 
-				int wKeidoCntMax = (int)((((float) wKeidoCnt / (float) gDKeidoCntMESH) + 0.5f));
+				int wKeidoCntMax = (int)(((float) wKeidoCnt / (float) gDKeidoCntMESH));
 				if (wKeidoCnt % gDKeidoCnt > 0)
 				{
 					wKeidoCntMax = wKeidoCntMax + 1;
 				}
 
-				int WIdoCntMax = (int)((((float) wIdoCnt / (float) gDIdoCntMESH) + 0.5f));
+				int WIdoCntMax = (int)(((float) wIdoCnt / (float) gDIdoCntMESH));
 				if (wIdoCnt % gDIdoCnt > 0)
 				{
 					WIdoCntMax = WIdoCntMax + 1;
@@ -322,13 +322,13 @@ namespace Grib2Tools
 				string wDirStr80 = "";
 
 
-				int wKeidoCntMax = (int)((((float) wKeidoCnt / (float) gDKeidoCntMESH) + 0.5f));
+				int wKeidoCntMax = (int)(((float) wKeidoCnt / (float) gDKeidoCntMESH));
 				if (wKeidoCnt % gDKeidoCnt > 0)
 				{
 					wKeidoCntMax = wKeidoCntMax + 1;
 				}
 
-				int WIdoCntMax = (int)((((float) wIdoCnt / (float) gDIdoCntMESH) + 0.5f));
+				int WIdoCntMax = (int)(((float) wIdoCnt / (float) gDIdoCntMESH));
 				if (wIdoCnt % gDIdoCnt > 0)
 				{
 					WIdoCntMax = WIdoCntMax + 1;
@@ -488,13 +488,13 @@ namespace Grib2Tools
 				string wDirStr80 = "";
 
 
-				int wKeidoCntMax = (int)((((float) wKeidoCnt / (float) gDKeidoCntMESH) + 0.5f));
+				int wKeidoCntMax = (int)(((float) wKeidoCnt / (float) gDKeidoCntMESH));
 				if (wKeidoCnt % gDKeidoCnt > 0)
 				{
 					wKeidoCntMax = wKeidoCntMax + 1;
 				}
 
-				int WIdoCntMax = (int)((((float) wIdoCnt / (float) gDIdoCntMESH) + 0.5f));
+				int WIdoCntMax = (int)(((float) wIdoCnt / (float) gDIdoCntMESH));
 				if (wIdoCnt % gDIdoCnt > 0)
 				{
 					WIdoCntMax = WIdoCntMax + 1;
