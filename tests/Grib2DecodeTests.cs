@@ -136,7 +136,7 @@ namespace HeavyRainCalculation.Tests
             File.Move(file, other);
             string csv = Path.Combine(dir, "AMEDAS.CSV");
 
-            Assert.Equal(0, AMEDASGRIB2.Get_AMEDAS_GRIB2_Data(other, csv, 1, 1));
+            Assert.Equal(-1, AMEDASGRIB2.Get_AMEDAS_GRIB2_Data(other, csv, 1, 1));
 
             Assert.Equal(9010, clsGRIBCore.ERROR_CODE);
             Assert.Equal(clsGribDataType.DEF_DATATYPE_ERROR, clsGribDataType.GRIB_DATATYPE_ERROR);

@@ -18,7 +18,7 @@ namespace AMEDASGRIB2LIB
         /// <param name="aOutFile">作成する出力ファイル</param>
         /// <param name="aSkipCnt">対象外レコード数</param>
         /// <param name="aInfoFlag">気象警報情報出力（常に1:可 として処理）</param>
-        /// <returns>0</returns>
+        /// <returns>正常 0、失敗 -1</returns>
         public static int Get_AMEDAS_GRIB2_Data(string aInFile, string aOutFile, int aSkipCnt, int aInfoFlag)
       
         {
@@ -26,6 +26,7 @@ namespace AMEDASGRIB2LIB
     
         try
         {
+            clsGRIBCore.ERROR_CODE = 0;
             clsGrib2Control.GRIB2LOG_FLAG = true;
             clsGRIBCore.Core_Read_GRIB2_DataFileA(aInFile, aOutFile, 9999, 0);
             int iMax = clsGRIBCore.Core_Count_GRIB_HeaderData();
@@ -39,12 +40,17 @@ namespace AMEDASGRIB2LIB
 
             clsGRIBCore.FILE_WTITE_APPEND_FLAG = 0;
             clsGRIBCore.Core_Read_GRIB2_DataFileA(aInFile, aOutFile, aSkipCnt, aInfoFlag);
+            if (clsGRIBCore.ERROR_CODE != 0)
+            {
+                functionReturnValue = -1;
+            }
 
 
         }
         catch (Exception ex)
         {
             string dummy = ex.Message;
+            functionReturnValue = -1;
         }
         
             return functionReturnValue;
