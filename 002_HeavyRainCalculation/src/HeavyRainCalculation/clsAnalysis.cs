@@ -858,11 +858,11 @@ namespace HeavyRainCalculation
                 kpwkSTR.Append(Environment.NewLine);
                 kpwkSTR.Append("NROWS " + clsXRAINLIB.XRAIN_IDO_MAXCNT.ToString().Trim());
                 kpwkSTR.Append(Environment.NewLine);
-                kpwkSTR.Append("XKKCENTER " + Common.INPUT_XRAIN_KEIDO_S.ToString());
+                kpwkSTR.Append("XLLCENTER " + Common.INPUT_XRAIN_KEIDO_S.ToString());
                 kpwkSTR.Append(Environment.NewLine);
-                kpwkSTR.Append("YKKCENTER " + Common.INPUT_XRAIN_IDO_E.ToString());
+                kpwkSTR.Append("YLLCENTER " + Common.INPUT_XRAIN_IDO_E.ToString());
                 kpwkSTR.Append(Environment.NewLine);
-                kpwkSTR.Append("CELLSIZE " + (clsXRAINLIB.XRAIN_IDO_MAXCNT * clsXRAINLIB.XRAIN_KEIDO_MAXCNT).ToString().Trim());
+                kpwkSTR.Append("CELLSIZE " + ((Common.INPUT_XRAIN_KEIDO_E - Common.INPUT_XRAIN_KEIDO_S) / (clsXRAINLIB.XRAIN_KEIDO_MAXCNT - 1)).ToString().Trim());
                 kpwkSTR.Append(Environment.NewLine);
                 kpwkSTR.Append("NODATA_VALUE -9999");
                 kpwkSTR.Append(Environment.NewLine);
@@ -873,7 +873,7 @@ namespace HeavyRainCalculation
                     {
                         for (kpb = 0; kpb < clsXRAINLIB.XRAIN_KEIDO_MAXCNT; kpb++)
                         {
-                            kpDATA = ",";
+                            kpDATA = " ";
                             if (kpb == 0)
                             {
                                 kpDATA = "";
@@ -913,7 +913,7 @@ namespace HeavyRainCalculation
                         }
                         else
                         {
-                            kpwkSTR.Append(Environment.NewLine + Environment.NewLine);
+                            kpwkSTR.Append(Environment.NewLine);
                         }
                     }
                 }
@@ -923,7 +923,7 @@ namespace HeavyRainCalculation
                     {
                         for (kpb = 0; kpb < clsXRAINLIB.XRAIN_KEIDO_MAXCNT; kpb++)
                         {
-                            kpDATA = ",";
+                            kpDATA = " ";
                             if (kpb == 0)
                             {
                                 kpDATA = "";
@@ -963,7 +963,7 @@ namespace HeavyRainCalculation
                         }
                         else
                         {
-                            kpwkSTR.Append(Environment.NewLine + Environment.NewLine);
+                            kpwkSTR.Append(Environment.NewLine);
                         }
                     }
                 }
