@@ -146,6 +146,7 @@ namespace HeavyRainCalculation
                 }
                 if (kpd >= clsXRAINLIB.gXRAIN_TIMECSV_DATETIME.Length)
                 {
+                    Common.gEXEC_STOP_FLAG = true;
                     RTN = -6000;
                     return RTN;
                 }
@@ -231,6 +232,7 @@ namespace HeavyRainCalculation
                 }
                 if (kpd >= clsXRAINLIB.gXRAIN_TIMECSV_DATETIME.Length)
                 {
+                    Common.gEXEC_STOP_FLAG = true;
                     RTN = -6000;
                     return RTN;
                 }
