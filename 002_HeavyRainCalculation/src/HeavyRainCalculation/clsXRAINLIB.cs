@@ -807,6 +807,7 @@ namespace HeavyRainCalculation
 				            if( aLoc > (gXRAIN_TIMECSV_DATA.Length - 1) ) break;
 			
 			            }
+			            else aLoc = aEND + 1;
 		            }
 		            aCnt = aCnt + 1;
 	            }
@@ -899,6 +900,7 @@ namespace HeavyRainCalculation
                             if (aLoc > (gXRAIN_TIMECSV_DATA.Length - 1)) break;
 
                         }
+                        else aLoc = aEND + 1;
                     }
                     aCnt = aCnt + 1;
                 }
