@@ -997,6 +997,7 @@ namespace HeavyRainCalculation
                     Array.Clear(clsParameterCategorys.SELECT_OUT, 0, 500);  //SELECT_OUT
                     string aSaveFiles = Get_AppPath_Master() + @"\AMEDAS.CSV";
 	                aRet = AMEDASGRIB2.Get_AMEDAS_GRIB2_Data(aGrib2FileAmedases, aSaveFiles, 1,1);
+                    if (aRet != 0) return aRet;
 
                     double aIdo_Start = clsGRIBCore.gIdo_Start;
                     double aIdo_End = clsGRIBCore.gIdo_End;
