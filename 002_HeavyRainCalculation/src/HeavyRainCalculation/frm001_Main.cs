@@ -324,6 +324,7 @@ namespace HeavyRainCalculation
 					string ErrMessage = e.Message;
 					ret = -5999;
 					System.Windows.Forms.MessageBox.Show(ErrMessage,"抽出変換確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+					return ret;
 				}
 			}
 			else
