@@ -172,8 +172,9 @@ namespace HeavyRainCalculation.Tests
             // a box south-east of the grid: its edges stop at the last row and column
             clsGRIBCore.Core_Read_GRIB2_DataFileS(file, Out(@"se\area.CSV"), 0, 0, 34.5, 136.0, 34.0, 137.0);
             string csv = Directory.GetFiles(Out("se"), "*.CSV", SearchOption.AllDirectories).Single();
-            Assert.Equal(new[] { ",135.3000000", "34.8000000,-1" }, File.ReadAllLines(csv).Skip(7).ToArray());
-            Assert.Equal(new[] { "格子数  ,1", "格子数  ,1" }, new[] { File.ReadAllLines(csv)[3], File.ReadAllLines(csv)[6] });
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Equal(new[] { ",135.3000000", "34.8000000,-1" }, lines.Skip(7).ToArray());
+            Assert.Equal(new[] { "格子数  ,1", "格子数  ,1" }, new[] { lines[3], lines[6] });
 
             clsGRIBCore.Core_Read_GRIB2_DataFileS(Out(Grib2DecodeTests.AnalName.Replace("03", "04")), Out(@"se\none.CSV"), 0, 0, 35.0, 135.0, 34.8, 135.3);
             Assert.Equal(9020, clsGRIBCore.ERROR_CODE);
