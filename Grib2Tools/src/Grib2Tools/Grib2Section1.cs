@@ -71,8 +71,7 @@ namespace Grib2Tools
 		public static bool Read_Section1(FileStream raf)
 		{
 			bool result = false;
-			string a;
-			if ((a = clsGribDataType.SECTION1_CASE) != null && a == "A")
+			if (clsGribDataType.SECTION1_CASE == "A")
 			{
 				result = Grib2Section1.Read_Section1_A(raf);
 			}

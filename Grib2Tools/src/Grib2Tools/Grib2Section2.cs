@@ -26,8 +26,7 @@ namespace Grib2Tools
 		public static bool Read_Section2(FileStream raf)
 		{
 			bool result = false;
-			string a;
-			if ((a = clsGribDataType.SECTION2_CASE) != null && a == "A")
+			if (clsGribDataType.SECTION2_CASE == "A")
 			{
 				result = Grib2Section2.Read_Section2_A(raf);
 			}
@@ -52,7 +51,7 @@ namespace Grib2Tools
 			}
 			Grib2Section2.DATA_1_4 = GribNumbers.int4(raf);
 			Grib2Section2.DATA_5 = GribNumbers.int1(raf);
-			if (Grib2Section2.DATA_5 != 2)
+			if (Grib2Section2.DATA_5 != Grib2Section2.DEF_SESSION)
 			{
 				SupportClass.Skip(raf, -5);
 				result = true;
@@ -60,8 +59,8 @@ namespace Grib2Tools
 			else
 			{
 				Grib2Section2.bytes = new byte[Grib2Section2.DATA_1_4 - 5];
-				int num = raf.Read(Grib2Section2.bytes, 0, Grib2Section2.DATA_1_4 - 5);
-				if (num != Grib2Section2.DATA_1_4 - 5)
+				int readCount = raf.Read(Grib2Section2.bytes, 0, Grib2Section2.DATA_1_4 - 5);
+				if (readCount != Grib2Section2.DATA_1_4 - 5)
 				{
 					throw new NotSupportedException("Failed to read Local Use Section data");
 				}

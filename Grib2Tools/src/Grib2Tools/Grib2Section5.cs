@@ -127,14 +127,14 @@ namespace Grib2Tools
             clsGrib2Control.GRIB2LOG_DATA.Append(Environment.NewLine);
             clsGrib2Control.GRIB2LOG_DATA.AppendFormat("     17    : {0}", DATA_17);
             clsGrib2Control.GRIB2LOG_DATA.Append(Environment.NewLine);
-            int j = 0x12;
+            int j = 18;
             for (int i = 0; i < DATA_15_16; i++)
             {
-                if (j < 0x63)
+                if (j < 99)
                 {
                     clsGrib2Control.GRIB2LOG_DATA.AppendFormat(" {0} --  {1}: {2}", j, j + 1, DATA_LEVEL[i]);
                 }
-                else if (j == 0x63)
+                else if (j == 99)
                 {
                     clsGrib2Control.GRIB2LOG_DATA.AppendFormat(" {0} -- {1}: {2}", j, j + 1, DATA_LEVEL[i]);
                 }

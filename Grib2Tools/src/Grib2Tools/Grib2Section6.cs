@@ -93,9 +93,9 @@ namespace Grib2Tools
                 return retcode;
             }
             DATA_6 = GribNumbers.int1(raf);
-            int num = DATA_1_4 - 6;
-            DATA_BITMAPnn = new int[num];
-            for (int i = 0; i < num; i++)
+            int bitmapLength = DATA_1_4 - 6;
+            DATA_BITMAPnn = new int[bitmapLength];
+            for (int i = 0; i < bitmapLength; i++)
             {
                 DATA_BITMAPnn[i] = (byte) raf.ReadByte();
             }

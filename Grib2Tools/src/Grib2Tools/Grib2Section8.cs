@@ -19,18 +19,9 @@ namespace Grib2Tools
         public static bool Read_Section8(System.IO.FileStream raf)
         {
             bool retcode = false;
-            string section8_case = clsGribDataType.SECTION8_CASE;
-            if (section8_case != null)
+            if (clsGribDataType.SECTION8_CASE == "A")
             {
-                if (section8_case == "A")
-                {
-                    retcode = Read_Section8_A(raf);
-                }
-                else
-                {
-                    clsGrib2Control.GRIB2LOG_DATA.Append("[ SECTION 8 ] CASE ERROR :" + clsGribDataType.SECTION8_CASE);
-                    clsGrib2Control.GRIB2LOG_DATA.Append(Environment.NewLine);
-                }
+                retcode = Read_Section8_A(raf);
             }
             else
             {
@@ -46,22 +37,22 @@ namespace Grib2Tools
             bool retcode = false;
             clsGrib2Control.GRIB2LOG_DATA.Append("[ SECTION 8 ]");
             clsGrib2Control.GRIB2LOG_DATA.Append(Environment.NewLine);
-            int num = 0;
+            int sevenCount = 0;
             while (raf.Position < raf.Length)
             {
-                sbyte num2 = (sbyte) raf.ReadByte();
+                sbyte octet = (sbyte) raf.ReadByte();
                 length++;
-                if (num2 == 0x37)
+                if (octet == '7')
                 {
-                    num++;
+                    sevenCount++;
                 }
                 else
                 {
-                    num = 0;
+                    sevenCount = 0;
                 }
-                if (num == 4)
+                if (sevenCount == 4)
                 {
-                    DATA_1_4 = 0x1e61;
+                    DATA_1_4 = 7777;
                     clsGrib2Control.GRIB2LOG_DATA.AppendFormat("   1 --   4: {0}", DATA_1_4);
                     clsGrib2Control.GRIB2LOG_DATA.Append(Environment.NewLine);
                     retcode = true;
