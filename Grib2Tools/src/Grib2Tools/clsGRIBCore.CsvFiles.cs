@@ -608,58 +608,58 @@ namespace Grib2Tools
         public static int FileWrite_GRIB_DataCore()
         {
             var wOutFile = FileWrite_GRIB_Data_OutFileName;
-            var gIdo_Start = FileWrite_GRIB_Data_Ido_Start;
-            var gKeido_Start = FileWrite_GRIB_Data_Keido_Start;
+            var wStart_Ido = FileWrite_GRIB_Data_Ido_Start;
+            var wStart_Keido = FileWrite_GRIB_Data_Keido_Start;
             var wEnd_Ido = FileWrite_GRIB_Data_Ido_End;
             var wEnd_Keido = FileWrite_GRIB_Data_Keido_End;
-            var wSKipCnt = FileWrite_GRIB_Data_SkipCnt;
+            var wSkipCnt = FileWrite_GRIB_Data_SkipCnt;
             //格子個数計算処理を実施
-            int Idoipnt = 0;
-            int Idoppnt = 0;
-            int Idowpnt = 0;
-            int Idoqpnt = 0;
+            int wIdoStartIdx = 0;
+            int wIdoEndIdx = 0;
+            int wKeidoStartIdx = 0;
+            int wKeidoEndIdx = 0;
             try
             {
 
                 //開始緯度の位置を探す
-                Idoipnt = 0;
+                wIdoStartIdx = 0;
                 for (var ii = 0; ii < gIdo_Cnt; ii++)
                 {
-                    if (!(gIdo_XYData[ii] >= gIdo_Start))
+                    if (!(gIdo_XYData[ii] >= wStart_Ido))
                     {
                         break;
                     }
-                    Idoipnt = ii;
+                    wIdoStartIdx = ii;
                 }
                 //終了緯度の位置を探す
-                Idoppnt = gIdo_Cnt - 1;
+                wIdoEndIdx = gIdo_Cnt - 1;
                 for (var ii = 0; ii < gIdo_Cnt; ii++)
                 {
                     if (!(gIdo_XYData[ii] >= wEnd_Ido - 1e-9))
                     {
                         break;
                     }
-                    Idoppnt = ii;
+                    wIdoEndIdx = ii;
                 }
                 //開始経度の位置を探す
-                Idowpnt = 0;
+                wKeidoStartIdx = 0;
                 for (var ii = 0; ii < gKeido_Cnt; ii++)
                 {
-                    if (!(gKeido_XYData[ii] <= gKeido_Start))
+                    if (!(gKeido_XYData[ii] <= wStart_Keido))
                     {
                         break;
                     }
-                    Idowpnt = ii;
+                    wKeidoStartIdx = ii;
                 }
                 //終了経度の位置を探す
-                Idoqpnt = gKeido_Cnt - 1;
+                wKeidoEndIdx = gKeido_Cnt - 1;
                 for (var ii = 0; ii < gKeido_Cnt; ii++)
                 {
                     if (!(gKeido_XYData[ii] <= wEnd_Keido + 1e-9))
                     {
                         break;
                     }
-                    Idoqpnt = ii;
+                    wKeidoEndIdx = ii;
                 }
             }
             catch (Exception ex)
@@ -688,15 +688,15 @@ namespace Grib2Tools
                     //リストファイルパスを作る
                     //親フォルダーを取得する
                     string wParentFolder = Get_Directory_Name(wOutFile);
-                    string gKey;    //ファイル名だけ
-                    gKey = Get_File_Name_Without(gGrib_JAPAN_FILE_DATETIME_STR.Trim());
+                    string wKey;    //ファイル名だけ
+                    wKey = Get_File_Name_Without(gGrib_JAPAN_FILE_DATETIME_STR.Trim());
                     string _ListFilePath = "";
                     wParentFolder = wParentFolder.Trim() + @"\" + gGrib_DateYYYY.Trim() + @"_LIST\" + gGrib_DateMMMM.Trim() + @"\" + gGrib_DateDDDD.Trim();
                     if (!System.IO.Directory.Exists(wParentFolder))
                     {
                         System.IO.Directory.CreateDirectory(wParentFolder);
                     }
-                    _ListFilePath = wParentFolder.Trim() + @"\" + gKey.Trim() + "_Lists.txt";
+                    _ListFilePath = wParentFolder.Trim() + @"\" + wKey.Trim() + "_Lists.txt";
                     using (StreamWriter jList = new StreamWriter(_ListFilePath, AppendFlag, System.Text.Encoding.Default))
                     {
                         jList.WriteLine(Get_File_Name(wOutFile) + "," + gGrib_DateTime.Trim() + strHeads.Trim());
@@ -718,30 +718,30 @@ namespace Grib2Tools
                 //項目を設定する
                 wStrBuld.Append(gGrib_DateTime.Trim() + strHeads);
                 wStrBuld.Append(Environment.NewLine);
-                wStrBuld.Append("初期緯度," + String.Format("{0:###0.######0}", gIdo_XYData[Idoipnt]).Trim());
+                wStrBuld.Append("初期緯度," + String.Format("{0:###0.######0}", gIdo_XYData[wIdoStartIdx]).Trim());
                 wStrBuld.Append(Environment.NewLine);
                 wStrBuld.Append("格子間隔," + String.Format("{0:###0.######0}", gIdo_Dt).Trim());
                 wStrBuld.Append(Environment.NewLine);
-                wStrBuld.Append("格子数  ," + (Idoppnt - Idoipnt + 1).ToString().Trim());
+                wStrBuld.Append("格子数  ," + (wIdoEndIdx - wIdoStartIdx + 1).ToString().Trim());
                 wStrBuld.Append(Environment.NewLine);
-                wStrBuld.Append("初期経度," + String.Format("{0:###0.######0}", gKeido_XYData[Idowpnt]).Trim());
+                wStrBuld.Append("初期経度," + String.Format("{0:###0.######0}", gKeido_XYData[wKeidoStartIdx]).Trim());
                 wStrBuld.Append(Environment.NewLine);
                 wStrBuld.Append("格子間隔," + String.Format("{0:###0.######0}", gKeido_Dt).Trim());
                 wStrBuld.Append(Environment.NewLine);
-                wStrBuld.Append("格子数  ," + (Idoqpnt - Idowpnt + 1).ToString().Trim());
+                wStrBuld.Append("格子数  ," + (wKeidoEndIdx - wKeidoStartIdx + 1).ToString().Trim());
                 wStrBuld.Append(Environment.NewLine);
 
                 int ii;
                 int jj;
-                for (ii = Idowpnt; ii <= Idoqpnt; ii++)
+                for (ii = wKeidoStartIdx; ii <= wKeidoEndIdx; ii++)
                 {
                     wStrBuld.Append("," + String.Format("{0:###0.######0}", gKeido_XYData[ii]).Trim());
                 }
                 wStrBuld.Append(Environment.NewLine);
-                for (ii = Idoipnt; ii <= Idoppnt; ii++)
+                for (ii = wIdoStartIdx; ii <= wIdoEndIdx; ii++)
                 {
                     wStrBuld.Append(String.Format("{0:###0.######0}", gIdo_XYData[ii]).Trim());
-                    for (jj = Idowpnt; jj <= Idoqpnt; jj++)
+                    for (jj = wKeidoStartIdx; jj <= wKeidoEndIdx; jj++)
                     {
                         wStrBuld.Append("," + gGrib_Data[ii, jj].ToString().Trim());
                     }
