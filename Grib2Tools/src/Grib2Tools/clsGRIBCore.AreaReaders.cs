@@ -102,8 +102,6 @@ namespace Grib2Tools
                             throw new ApplicationException("Grib2 failed to find section 2 of record. error code : " + Grib2Section2.ERROR_CODE.ToString());
                         }
 
-                        long bhuff = clsGrib2Control.raf.Position;
-
                         res = Grib2Section3.Read_Section3(clsGrib2Control.raf);
                         if (!res)
                         {
@@ -111,8 +109,6 @@ namespace Grib2Tools
                             throw new ApplicationException("Grib2 failed to find section 3 of record. error code : " + Grib2Section3.ERROR_CODE.ToString());
                         }
                     }
-
-                    long shuff = clsGrib2Control.raf.Position;
 
                     res = Grib2Section4.Read_Section4(clsGrib2Control.raf);
                     if (!res)
@@ -441,8 +437,6 @@ namespace Grib2Tools
                             throw new ApplicationException("Grib2 failed to find section 2 of record. error code : " + Grib2Section2.ERROR_CODE.ToString());
                         }
 
-                        long bhuff = clsGrib2Control.raf.Position;
-
                         res = Grib2Section3.Read_Section3(clsGrib2Control.raf);
                         if (!res)
                         {
@@ -450,8 +444,6 @@ namespace Grib2Tools
                             throw new ApplicationException("Grib2 failed to find section 3 of record. error code : " + Grib2Section3.ERROR_CODE.ToString());
                         }
                     }
-
-                    long shuff = clsGrib2Control.raf.Position;
 
                     res = Grib2Section4.Read_Section4(clsGrib2Control.raf);
                     if (!res)
@@ -728,8 +720,6 @@ namespace Grib2Tools
                             throw new ApplicationException("Grib2 failed to find section 2 of record. error code : " + Grib2Section2.ERROR_CODE.ToString());
                         }
 
-                        long bhuff = clsGrib2Control.raf.Position;
-
                         res = Grib2Section3.Read_Section3(clsGrib2Control.raf);
                         if (!res)
                         {
@@ -737,8 +727,6 @@ namespace Grib2Tools
                             throw new ApplicationException("Grib2 failed to find section 3 of record. error code : " + Grib2Section3.ERROR_CODE.ToString());
                         }
                     }
-
-                    long shuff = clsGrib2Control.raf.Position;
 
                     res = Grib2Section4.Read_Section4(clsGrib2Control.raf);
                     if (!res)

@@ -9,8 +9,8 @@ namespace Grib2Tools
 {
 	public static partial class clsGRIBCore
 	{
-		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-		[global::System.ComponentModel.Browsable(false)]
+		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+		[System.ComponentModel.Browsable(false)]
 		public static int Read_GRIB2_DataFileTMKEIDOCore()
 		{
 			string wInFile = Core_Read_GRIB2_DataFileTMKEIDO_InFileCore;
@@ -82,7 +82,6 @@ namespace Grib2Tools
 							clsGrib2Control.GRIB2_CloseFile();
 							throw new ApplicationException("Grib2 failed to find section 2 of record. error code : " + Grib2Section2.ERROR_CODE.ToString());
 						}
-						long wPostion = clsGrib2Control.raf.Position;
 						wFlag = Grib2Section3.Read_Section3(clsGrib2Control.raf);
 						if (!wFlag)
 						{
@@ -90,7 +89,6 @@ namespace Grib2Tools
 							throw new ApplicationException("Grib2 failed to find section 3 of record. error code : " + Grib2Section3.ERROR_CODE.ToString());
 						}
 					}
-					long postion = clsGrib2Control.raf.Position;
 					wFlag = Grib2Section4.Read_Section4(clsGrib2Control.raf);
 					if (!wFlag)
 					{
@@ -227,8 +225,8 @@ namespace Grib2Tools
 			return 0;
 		}
 
-		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-		[global::System.ComponentModel.Browsable(false)]
+		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+		[System.ComponentModel.Browsable(false)]
 		public static int Read_GRIB2_DataFileMESHCore()
 		{
 			string wInFile = Core_Read_GRIB2_DataFileMESH_InFileCore;
@@ -302,7 +300,6 @@ namespace Grib2Tools
 							clsGrib2Control.GRIB2_CloseFile();
 							throw new ApplicationException("Grib2 failed to find section 2 of record. error code : " + Grib2Section2.ERROR_CODE.ToString());
 						}
-						long wPostion = clsGrib2Control.raf.Position;
 						wFlag = Grib2Section3.Read_Section3(clsGrib2Control.raf);
 						if (!wFlag)
 						{
@@ -310,7 +307,6 @@ namespace Grib2Tools
 							throw new ApplicationException("Grib2 failed to find section 3 of record. error code : " + Grib2Section3.ERROR_CODE.ToString());
 						}
 					}
-					long postion = clsGrib2Control.raf.Position;
 					wFlag = Grib2Section4.Read_Section4(clsGrib2Control.raf);
 					if (!wFlag)
 					{
@@ -447,8 +443,8 @@ namespace Grib2Tools
 			return 0;
 		}
 
-		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-		[global::System.ComponentModel.Browsable(false)]
+		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+		[System.ComponentModel.Browsable(false)]
 		public static int Write_GRIB2_DataA(string aOutFile, int aOutFlag, int aSkipCnt)
 		{
 			if (aOutFlag == 0)
@@ -561,8 +557,8 @@ namespace Grib2Tools
 			return 0;
 		}
 
-		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-		[global::System.ComponentModel.Browsable(false)]
+		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+		[System.ComponentModel.Browsable(false)]
 		public static int Write_GRIB2_DataS(string aOutFile, double aIdo_Start, double aKeido_Start, double aIdo_End, double aKeido_End, int aSkipCnt, int aOutType)
 		{
 			int wIdx = 0;

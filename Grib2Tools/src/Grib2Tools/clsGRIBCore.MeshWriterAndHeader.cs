@@ -808,10 +808,10 @@ namespace Grib2Tools
 
 				gKeido_Cnt = Grib2Section3.DATA_31_34;
 				gIdo_Cnt = Grib2Section3.DATA_35_38;
-				gIdo_Start = clsGrib2Control.To_Half_Adjust(double.Parse(Grib2Section3.DATA_47_50.ToString())*Grib2Section3.DATA_RATIO, 6);
-				gKeido_Start = clsGrib2Control.To_Half_Adjust(double.Parse(Grib2Section3.DATA_51_54.ToString())*Grib2Section3.DATA_RATIO, 6);
-				gIdo_End = clsGrib2Control.To_Half_Adjust(double.Parse(Grib2Section3.DATA_56_59.ToString())*Grib2Section3.DATA_RATIO, 6);
-				gKeido_End = clsGrib2Control.To_Half_Adjust(double.Parse(Grib2Section3.DATA_60_63.ToString())*Grib2Section3.DATA_RATIO, 6);
+				gIdo_Start = clsGrib2Control.To_Half_Adjust(Grib2Section3.DATA_47_50 * Grib2Section3.DATA_RATIO, 6);
+				gKeido_Start = clsGrib2Control.To_Half_Adjust(Grib2Section3.DATA_51_54 * Grib2Section3.DATA_RATIO, 6);
+				gIdo_End = clsGrib2Control.To_Half_Adjust(Grib2Section3.DATA_56_59 * Grib2Section3.DATA_RATIO, 6);
+				gKeido_End = clsGrib2Control.To_Half_Adjust(Grib2Section3.DATA_60_63 * Grib2Section3.DATA_RATIO, 6);
 				gKeido_XYData = null;
 				gIdo_XYData = null;
 				Array.Resize<double>(ref gKeido_XYData, gKeido_Cnt);
@@ -831,8 +831,7 @@ namespace Grib2Tools
 				gIdo_Dt = (gIdo_XYData[1] - gIdo_XYData[0]);
 				gKeido_Dt = (gKeido_XYData[1] - gKeido_XYData[0]);
 
-				string yyyy = Grib2Section1.DATA_JAPAN_TIMESTR.Trim();
-				gGrib_DateTime = yyyy;
+				gGrib_DateTime = Grib2Section1.DATA_JAPAN_TIMESTR.Trim();
 				gGrib_DateYYYY = gGrib_DateTime.Substring(0, 4);
 				gGrib_DateMMMM = gGrib_DateTime.Substring(5, 2);
 				gGrib_DateDDDD = gGrib_DateTime.Substring(8, 2);

@@ -232,7 +232,6 @@ namespace Grib2Tools
             throw new System.ApplicationException("Grib2 failed to find section 2 of record. error code : " + Grib2Section2.ERROR_CODE.ToString());
           }
 
-          Int64 k1 = raf.Position;
           bRet = Grib2Section3.Read_Section3(raf);
           if (!bRet)
           {
@@ -243,7 +242,6 @@ namespace Grib2Tools
         //------------------------------------
 
 
-        Int64 k2 = raf.Position;
         bRet = Grib2Section4.Read_Section4(raf);
         if (!bRet)
         {
@@ -267,7 +265,7 @@ namespace Grib2Tools
           throw new System.ApplicationException("Grib2 failed to find section 6 of record. error code : " + Grib2Section6.ERROR_CODE.ToString());
         }
 
-        if (Convert.ToInt32(aSkipCnt) == 9999)
+        if (aSkipCnt == 9999)
         {
           bRet = Grib2Section7.Read_Section7(raf, true);
         }
@@ -290,7 +288,7 @@ namespace Grib2Tools
 
         GRIB2LOG_DATA.AppendFormat("------------ Record count: {0} ------------", iRCNT + 1);
         GRIB2LOG_DATA.Append(System.Environment.NewLine);
-        if (iRCNT == Convert.ToInt32(aSkipCnt))
+        if (iRCNT == aSkipCnt)
         {
           // 演算終了
           break;
@@ -300,7 +298,7 @@ namespace Grib2Tools
 
         if (raf.Position > raf.Length)
         {
-          GRIB2LOG_DATA.AppendFormat("------------ ending 7777 missing ----------", new object[0] { });
+          GRIB2LOG_DATA.Append("------------ ending 7777 missing ----------");
           GRIB2LOG_DATA.Append(System.Environment.NewLine);
           raf.Seek(0, SeekOrigin.Begin);
           break;
@@ -347,7 +345,7 @@ namespace Grib2Tools
             }
             else
             {
-              GRIB2LOG_DATA.AppendFormat("------------ Read_Section8 error ----------", new object[0] { });
+              GRIB2LOG_DATA.Append("------------ Read_Section8 error ----------");
               GRIB2LOG_DATA.Append(System.Environment.NewLine);
               GRIB2_CloseFile();
               throw new System.ApplicationException("Grib2 failed to find end of record");
