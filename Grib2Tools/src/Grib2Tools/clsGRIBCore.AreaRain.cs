@@ -4,23 +4,23 @@ using System.Text;
 
 namespace Grib2Tools
 {
-    // ''' <summary>
-    // ''' 気象庁が公開しているGRIB2形式の過去の最新のAmedasデータを取り込み、CSV形式で出力するライブラリ
-    // ''' </summary>
-    // ''' <remarks></remarks>
+    /// <summary>
+    /// 気象庁が公開しているGRIB2形式の過去の最新のAmedasデータを取り込み、CSV形式で出力するライブラリ
+    /// </summary>
+    /// <remarks></remarks>
     public static partial class clsGRIBCore
     {
-        // ''' <summary>
-        // ''' 解析対象のデータ種別の取得
-        // ''' </summary>
-        // ''' <param name="aGRIB_DATATYPE_NUMBER">ライブラリ内の対応した番号</param>
-        // ''' <param name="aTimeDataFlag">日付に付与した時間数の付与の有無</param>
-        // ''' <returns>ヘッダータイトル</returns>
-        // ''' <remarks></remarks>
+        /// <summary>
+        /// 解析対象のデータ種別の取得
+        /// </summary>
+        /// <param name="aGRIB_DATATYPE_NUMBER">ライブラリ内の対応した番号</param>
+        /// <param name="aTimeDataFlag">日付に付与した時間数の付与の有無</param>
+        /// <returns>ヘッダータイトル</returns>
+        /// <remarks></remarks>
         [System.ComponentModel.Browsable(false), System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public static string GET_Headers_StringData( int aGRIB_DATATYPE_NUMBER, bool aTimeDataFlag)
         {
-            string tempGET_Headers_StringData = "";
+            string functionReturnValue = "";
             string TempTimeStr = "";
             string RetStr = "";
             string SpStr = "";
@@ -240,49 +240,49 @@ namespace Grib2Tools
                         RetStr = ",-9999";
                         break;
                 }
-                tempGET_Headers_StringData = RetStr;
+                functionReturnValue = RetStr;
                 //
             }
             catch (Exception ex)
             {
-                string VBstrESC = ex.Message;
+                string rMsg = ex.Message;
 
                 RetStr = ",-9999";
-                tempGET_Headers_StringData = RetStr;
+                functionReturnValue = RetStr;
             }
-            return tempGET_Headers_StringData;
+            return functionReturnValue;
         }
 
 
-        // ''' <summary>
-        // ''' CSVファイルに地域ごとのデータを出力する
-        // ''' </summary>
-        // ''' <param name="aFileName">CSVファイル</param>
-        // ''' <param name="aIdo_Start">検索対象の開始の緯度</param>
-        // ''' <param name="aKeido_Start">検索対象の開始の経度</param>
-        // ''' <param name="aIdo_End">検索対象の終了の緯度</param>
-        // ''' <param name="aKeido_End">検索対象の終了の経度</param>
-        // ''' <param name="aOutType">取得項目</param>
-        // ''' <returns>0:正常終了、-1:異常終了</returns>
-        // ''' <remarks></remarks>
+        /// <summary>
+        /// CSVファイルに地域ごとのデータを出力する
+        /// </summary>
+        /// <param name="aFileName">CSVファイル</param>
+        /// <param name="aIdo_Start">検索対象の開始の緯度</param>
+        /// <param name="aKeido_Start">検索対象の開始の経度</param>
+        /// <param name="aIdo_End">検索対象の終了の緯度</param>
+        /// <param name="aKeido_End">検索対象の終了の経度</param>
+        /// <param name="aOutType">取得項目</param>
+        /// <returns>0:正常終了、-1:異常終了</returns>
+        /// <remarks></remarks>
         [System.ComponentModel.Browsable(false), System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public static int Get_Aria_RainData2(string aFileName, double aIdo_Start, double aKeido_Start, double aIdo_End, double aKeido_End, int aOutType)
         {
-            int tempGet_Aria_RainData2 = 0;
+            int functionReturnValue = 0;
             int t = 0;
             int i = 0;
             int j = 0;
-            int VBStart_Num = 0;
-            int VBEnd_Num = 0;
-            int VBKeidoStart_Num = 0;
-            int VBKeidoEnd_Num = 0;
-            int VBKeidoCnt = 0;
-            int VBIdoCnt = 0;
+            int wIdoStartIdx = 0;
+            int wIdoEndIdx = 0;
+            int wKeidoStartIdx = 0;
+            int wKeidoEndIdx = 0;
+            int wIdoCnt = 0;
+            int wKeidoCnt = 0;
             //
             try
             {
-                VBStart_Num = (0);
-                VBEnd_Num = (0);
+                wIdoStartIdx = 0;
+                wIdoEndIdx = 0;
                 //
                 for (i = 0; i <= gIdo_Cnt - 1; i++)
                 {
@@ -290,21 +290,21 @@ namespace Grib2Tools
                     {
                         break;
                     }
-                    VBStart_Num = i;
+                    wIdoStartIdx = i;
                 }
                 //
-                VBEnd_Num = gIdo_Cnt - 1;
+                wIdoEndIdx = gIdo_Cnt - 1;
                 for (i = 0; i <= gIdo_Cnt - 1; i++)
                 {
                     if (gIdo_XYData[i] < aIdo_End - 0.000000001)
                     {
                         break;
                     }
-                    VBEnd_Num = i;
+                    wIdoEndIdx = i;
                 }
                 //
-                VBKeidoStart_Num = (0);
-                VBKeidoEnd_Num = (0);
+                wKeidoStartIdx = 0;
+                wKeidoEndIdx = 0;
                 //
                 for (i = 0; i <= gKeido_Cnt - 1; i++)
                 {
@@ -312,26 +312,26 @@ namespace Grib2Tools
                     {
                         break;
                     }
-                    VBKeidoStart_Num = i;
+                    wKeidoStartIdx = i;
                 }
                 //
-                VBKeidoEnd_Num = gKeido_Cnt - 1;
+                wKeidoEndIdx = gKeido_Cnt - 1;
                 for (i = 0; i <= gKeido_Cnt - 1; i++)
                 {
                     if (gKeido_XYData[i] > aKeido_End + 0.000000001)
                     {
                         break;
                     }
-                    VBKeidoEnd_Num = i;
+                    wKeidoEndIdx = i;
                 }
                 //
-                VBKeidoCnt = VBEnd_Num - VBStart_Num + 1;
-                VBIdoCnt = VBKeidoEnd_Num - VBKeidoStart_Num + 1;
+                wIdoCnt = wIdoEndIdx - wIdoStartIdx + 1;
+                wKeidoCnt = wKeidoEndIdx - wKeidoStartIdx + 1;
             }
             catch (Exception ex)
             {
 
-                string VBstrESC = ex.Message;
+                string rMsg = ex.Message;
                 ERROR_CODE = 9240;
                 return -1;
             }
@@ -347,46 +347,46 @@ namespace Grib2Tools
             objSWriter = null;
             string outFileNM = "";
             string OutFile_Path = "";
-            string VBKeido_DATA_CODE = "";
+            string wTimeStr = "";
             try
             {
-                VBKeido_DATA_CODE = gGrib_DateTime.Replace(" ", ",").Trim();
+                wTimeStr = gGrib_DateTime.Replace(" ", ",").Trim();
                 //
-                var loopTo = VBIdoCnt / gDKeidoCnt;
+                var wKeidoBlockCnt = wKeidoCnt / gDKeidoCnt;
                 //
-                if (VBIdoCnt % gDKeidoCnt > 0)
-                    loopTo = loopTo + 1;
-                var loopTo1 = VBKeidoCnt / gDIdoCnt;
+                if (wKeidoCnt % gDKeidoCnt > 0)
+                    wKeidoBlockCnt = wKeidoBlockCnt + 1;
+                var wIdoBlockCnt = wIdoCnt / gDIdoCnt;
                 //
 
-                if (VBKeidoCnt % gDIdoCnt > 0)
-                    loopTo1 = loopTo1 + 1;
-                int tnIntVBStart_Num = VBStart_Num;
-                int tnIntVBKeidoStart_Num = VBKeidoStart_Num;
-                int tnIntVBEnd_Num = VBEnd_Num;
-                int tnIntVBKeidoEnd_Num = VBKeidoEnd_Num;
+                if (wIdoCnt % gDIdoCnt > 0)
+                    wIdoBlockCnt = wIdoBlockCnt + 1;
+                int wAreaIdoStartIdx = wIdoStartIdx;
+                int wAreaKeidoStartIdx = wKeidoStartIdx;
+                int wAreaIdoEndIdx = wIdoEndIdx;
+                int wAreaKeidoEndIdx = wKeidoEndIdx;
 
-                VBStart_Num = tnIntVBStart_Num;
-                for (int u = 1; u <= loopTo1; u++)
+                wIdoStartIdx = wAreaIdoStartIdx;
+                for (int u = 1; u <= wIdoBlockCnt; u++)
                 {
-                    VBKeidoCnt = gDIdoCnt;
-                    VBEnd_Num = VBStart_Num + VBKeidoCnt - 1;
-                    if (VBEnd_Num > tnIntVBEnd_Num)
+                    wIdoCnt = gDIdoCnt;
+                    wIdoEndIdx = wIdoStartIdx + wIdoCnt - 1;
+                    if (wIdoEndIdx > wAreaIdoEndIdx)
                     {
-                        VBKeidoCnt = tnIntVBEnd_Num - VBStart_Num + 1;
-                        VBEnd_Num = VBStart_Num + VBKeidoCnt - 1;
+                        wIdoCnt = wAreaIdoEndIdx - wIdoStartIdx + 1;
+                        wIdoEndIdx = wIdoStartIdx + wIdoCnt - 1;
                     }
                     //
                     //
-                    VBKeidoStart_Num = tnIntVBKeidoStart_Num;
-                    for (t = 1; t <= loopTo; t++)
+                    wKeidoStartIdx = wAreaKeidoStartIdx;
+                    for (t = 1; t <= wKeidoBlockCnt; t++)
                     {
-                        VBIdoCnt = gDKeidoCnt;
-                        VBKeidoEnd_Num = VBKeidoStart_Num + VBIdoCnt - 1;
-                        if (VBKeidoEnd_Num > tnIntVBKeidoEnd_Num)
+                        wKeidoCnt = gDKeidoCnt;
+                        wKeidoEndIdx = wKeidoStartIdx + wKeidoCnt - 1;
+                        if (wKeidoEndIdx > wAreaKeidoEndIdx)
                         {
-                            VBIdoCnt = tnIntVBKeidoEnd_Num - VBKeidoStart_Num + 1;
-                            VBKeidoEnd_Num = VBKeidoStart_Num + VBIdoCnt - 1;
+                            wKeidoCnt = wAreaKeidoEndIdx - wKeidoStartIdx + 1;
+                            wKeidoEndIdx = wKeidoStartIdx + wKeidoCnt - 1;
                         }
                         //
                         //***********************************
@@ -401,12 +401,12 @@ namespace Grib2Tools
                         }
                         catch (Exception ex)
                         {
-                            string VBstrESC = ex.Message;
+                            string rMsg = ex.Message;
                         }
                         //
                         try
                         {
-                            outFileNM = OutFile_Path.Trim() + "\\" + string.Format("{0:###0.######0}", gIdo_XYData[VBStart_Num]).Trim() + "_" + string.Format("{0:###0.######0}", gKeido_XYData[VBKeidoStart_Num]).Trim() + ".CSV";
+                            outFileNM = OutFile_Path.Trim() + "\\" + string.Format("{0:###0.######0}", gIdo_XYData[wIdoStartIdx]).Trim() + "_" + string.Format("{0:###0.######0}", gKeido_XYData[wKeidoStartIdx]).Trim() + ".CSV";
                             if (System.IO.File.Exists(outFileNM) == true)
                                 objSWriter = new System.IO.StreamWriter(outFileNM, true, System.Text.Encoding.Default);
                             else
@@ -416,9 +416,9 @@ namespace Grib2Tools
                                 //グリッドセルの座標上部（緯度・経度の座標の表示）
                                 //
                                 objSWriter.Write(",");
-                                for (j = VBStart_Num; j <= VBEnd_Num; j++)
+                                for (j = wIdoStartIdx; j <= wIdoEndIdx; j++)
                                 {
-                                    for (i = VBKeidoStart_Num; i <= VBKeidoEnd_Num; i++)
+                                    for (i = wKeidoStartIdx; i <= wKeidoEndIdx; i++)
                                     {
                                         objSWriter.Write("," + string.Format("{0:###0.######0}", gIdo_XYData[j]).Trim());
                                     }
@@ -426,9 +426,9 @@ namespace Grib2Tools
                                 objSWriter.WriteLine("");
                                 //
                                 objSWriter.Write(",");
-                                for (j = VBStart_Num; j <= VBEnd_Num; j++)
+                                for (j = wIdoStartIdx; j <= wIdoEndIdx; j++)
                                 {
-                                    for (i = VBKeidoStart_Num; i <= VBKeidoEnd_Num; i++)
+                                    for (i = wKeidoStartIdx; i <= wKeidoEndIdx; i++)
                                     {
                                         objSWriter.Write("," + string.Format("{0:###0.######0}", gKeido_XYData[i]).Trim());
                                     }
@@ -436,10 +436,10 @@ namespace Grib2Tools
                                 objSWriter.WriteLine("");
                             }
                             //                
-                            objSWriter.Write(VBKeido_DATA_CODE);
-                            for (j = VBStart_Num; j <= VBEnd_Num; j++)
+                            objSWriter.Write(wTimeStr);
+                            for (j = wIdoStartIdx; j <= wIdoEndIdx; j++)
                             {
-                                for (i = VBKeidoStart_Num; i <= VBKeidoEnd_Num; i++)
+                                for (i = wKeidoStartIdx; i <= wKeidoEndIdx; i++)
                                 {
                                     if (gGrib_Data[j, i] < 0d)
                                     {
@@ -460,19 +460,19 @@ namespace Grib2Tools
                         }
                         catch (Exception ex)
                         {
-                            string VBstrESC = ex.Message;
+                            string rMsg = ex.Message;
 
                             return -1;
                         }
                         //
-                        VBKeidoStart_Num = VBKeidoStart_Num + gDKeidoCnt;
+                        wKeidoStartIdx = wKeidoStartIdx + gDKeidoCnt;
                         if (gEXEC_Stop_Flag)
                         {
                             break;
                         }
                     }
                     //                
-                    VBStart_Num = VBStart_Num + gDIdoCnt;
+                    wIdoStartIdx = wIdoStartIdx + gDIdoCnt;
                     if (gEXEC_Stop_Flag)
                     {
                         break;
@@ -482,15 +482,15 @@ namespace Grib2Tools
             catch (Exception ex)
             {
 
-                string VBstrESC = ex.Message;
+                string rMsg = ex.Message;
 
                 ERROR_CODE = 9250;
                 return -1;
             }
             objSWriter = null;
-            tempGet_Aria_RainData2 = 0;
+            functionReturnValue = 0;
             //
-            return tempGet_Aria_RainData2;
+            return functionReturnValue;
         }
     }
 }
