@@ -101,26 +101,26 @@ namespace Grib2Tools
 
     //----------------------------------------------------------
     [EditorBrowsable(EditorBrowsableState.Never), Browsable(false)]
-    public static void Chg_DataGridView1(DataGridView DataGridView1, int aRaowCnt, Color aForColor, string aData1, string aData2, string aData3, string aData4, string aData5)
+    public static void Chg_DataGridView1(DataGridView DataGridView1, int aRowCnt, Color aForColor, string aData1, string aData2, string aData3, string aData4, string aData5)
     {
       try
       {
-        DataGridView1[0, aRaowCnt].Value = (aRaowCnt + 1).ToString().Trim();
+        DataGridView1[0, aRowCnt].Value = (aRowCnt + 1).ToString().Trim();
 
-        DataGridView1[1, aRaowCnt].Value = aData1.Trim();
-        DataGridView1[2, aRaowCnt].Value = aData2.Trim();
-        DataGridView1[3, aRaowCnt].Value = aData3.Trim();
-        DataGridView1[4, aRaowCnt].Value = aData4.Trim();
-        DataGridView1[5, aRaowCnt].Value = aData5.Trim();
+        DataGridView1[1, aRowCnt].Value = aData1.Trim();
+        DataGridView1[2, aRowCnt].Value = aData2.Trim();
+        DataGridView1[3, aRowCnt].Value = aData3.Trim();
+        DataGridView1[4, aRowCnt].Value = aData4.Trim();
+        DataGridView1[5, aRowCnt].Value = aData5.Trim();
 
-        DataGridView1[0, aRaowCnt].Style.SelectionForeColor = aForColor;
-        DataGridView1[1, aRaowCnt].Style.SelectionForeColor = aForColor;
-        DataGridView1[2, aRaowCnt].Style.SelectionForeColor = aForColor;
-        DataGridView1[3, aRaowCnt].Style.SelectionForeColor = aForColor;
-        DataGridView1[4, aRaowCnt].Style.SelectionForeColor = aForColor;
-        DataGridView1[5, aRaowCnt].Style.SelectionForeColor = aForColor;
+        DataGridView1[0, aRowCnt].Style.SelectionForeColor = aForColor;
+        DataGridView1[1, aRowCnt].Style.SelectionForeColor = aForColor;
+        DataGridView1[2, aRowCnt].Style.SelectionForeColor = aForColor;
+        DataGridView1[3, aRowCnt].Style.SelectionForeColor = aForColor;
+        DataGridView1[4, aRowCnt].Style.SelectionForeColor = aForColor;
+        DataGridView1[5, aRowCnt].Style.SelectionForeColor = aForColor;
 
-        DataGridView1.CurrentCell = DataGridView1[1, aRaowCnt];
+        DataGridView1.CurrentCell = DataGridView1[1, aRowCnt];
         DataGridView1.Refresh();
       }
       catch (Exception ex)

@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using DateTime = System.DateTime;
-
-
 namespace Grib2Tools
 {
 	public static partial class clsGRIBCore
