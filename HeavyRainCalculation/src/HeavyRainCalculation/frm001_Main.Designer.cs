@@ -195,7 +195,7 @@ namespace HeavyRainCalculation
             this.numRainfallTime1 = new System.Windows.Forms.NumericUpDown();
             this.lblRainfallTime1 = new System.Windows.Forms.Label();
             this.label98 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnESRIDir = new System.Windows.Forms.Button();
             this.numLowereLimit = new System.Windows.Forms.NumericUpDown();
             this.txtESRIDir = new System.Windows.Forms.TextBox();
             this.lblLowereLimit = new System.Windows.Forms.Label();
@@ -2242,7 +2242,7 @@ namespace HeavyRainCalculation
             this.groupBox19.Controls.Add(this.numRainfallTime1);
             this.groupBox19.Controls.Add(this.lblRainfallTime1);
             this.groupBox19.Controls.Add(this.label98);
-            this.groupBox19.Controls.Add(this.button1);
+            this.groupBox19.Controls.Add(this.btnESRIDir);
             this.groupBox19.Controls.Add(this.numLowereLimit);
             this.groupBox19.Controls.Add(this.txtESRIDir);
             this.groupBox19.Controls.Add(this.numResetTime);
@@ -2284,15 +2284,15 @@ namespace HeavyRainCalculation
             this.label98.TabIndex = 31;
             this.label98.Text = "出力データ・ファイル(Esri ASCII ラスター形式)フォルダ指定：";
             // 
-            // button1
+            // btnESRIDir
             // 
-            this.button1.Location = new System.Drawing.Point(526, 90);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(50, 23);
-            this.button1.TabIndex = 26;
-            this.button1.Text = "....";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnESRIDir.Location = new System.Drawing.Point(526, 90);
+            this.btnESRIDir.Name = "btnESRIDir";
+            this.btnESRIDir.Size = new System.Drawing.Size(50, 23);
+            this.btnESRIDir.TabIndex = 26;
+            this.btnESRIDir.Text = "....";
+            this.btnESRIDir.UseVisualStyleBackColor = true;
+            this.btnESRIDir.Click += new System.EventHandler(this.btnESRIDir_Click);
             // 
             // numLowereLimit
             // 
@@ -2739,7 +2739,7 @@ namespace HeavyRainCalculation
         private System.Windows.Forms.NumericUpDown numResetTime;
         private System.Windows.Forms.Label lblResetTime;
         private System.Windows.Forms.GroupBox groupBox19;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnESRIDir;
         private System.Windows.Forms.NumericUpDown numLowereLimit;
         private System.Windows.Forms.TextBox txtESRIDir;
         private System.Windows.Forms.Label lblLowereLimit;

@@ -78,7 +78,7 @@ namespace HeavyRainCalculation
         /// <summary>
         /// 出力データ(Esri ASCII ラスター形式)フォルダ
         /// </summary>
-        private void button1_Click(object sender, System.EventArgs e)
+        private void btnESRIDir_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
