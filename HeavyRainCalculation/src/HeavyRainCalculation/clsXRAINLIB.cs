@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using Common = HeavyRainCalculation.Common;
 using Grib2Tools;
 using AMEDASGRIB2LIB;
 
