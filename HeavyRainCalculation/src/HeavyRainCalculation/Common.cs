@@ -206,7 +206,7 @@ namespace HeavyRainCalculation
             }
 
             //底を求める
-            dw1 = Math.Pow((double)10, iDigits);
+            dw1 = Math.Pow(10, iDigits);
 
             //四捨五入
             if (dValue > 0)
