@@ -391,7 +391,7 @@ namespace Grib2Tools
 
             raf.Seek(raf.Position - 4, SeekOrigin.Begin);
 
-            if (Grib2Tools.clsGribDataType.GRIB_DATATYPE_NUMBER == 7)
+            if (clsGribDataType.GRIB_DATATYPE_NUMBER == 7)
             {
                 clsGribDataType.SECTION4_CASE = clsGribDataType.TYPE_CASE08[4];
 
@@ -401,7 +401,7 @@ namespace Grib2Tools
                     clsGribDataType.SECTION4_CASE = clsGribDataType.TYPE_CASE08A[4];
                 }
             }
-            else if (Grib2Tools.clsGribDataType.GRIB_DATATYPE_NUMBER == 8)
+            else if (clsGribDataType.GRIB_DATATYPE_NUMBER == 8)
             {
                 clsGribDataType.SECTION4_CASE = clsGribDataType.TYPE_CASE08[4];
                 if (DATA_1_4 == 34)
@@ -555,8 +555,7 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            int rW = DATA_25_28;
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || rW == 0) ? rW : Math.Pow(rW, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
@@ -567,8 +566,7 @@ namespace Grib2Tools
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            int rW1 = DATA_31_34;
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || rW1 == 0) ? rW1 : Math.Pow(rW1, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
 
             // 35 - 36 - 資料の参照時刻（西暦年）
             DATA_35_36 = GribNumbers.int2(raf);
@@ -773,8 +771,7 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            int rW = DATA_25_28;
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || rW == 0) ? rW : Math.Pow(rW, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
@@ -785,8 +782,7 @@ namespace Grib2Tools
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            int rW1 = DATA_31_34;
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || rW1 == 0) ? rW1 : Math.Pow(rW1, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
 
             // 35 - 36 - 資料の参照時刻（西暦年）
             DATA_35_36 = GribNumbers.int2(raf);
@@ -992,8 +988,7 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            int rW = DATA_25_28;
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || rW == 0) ? rW : Math.Pow(rW, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
@@ -1004,8 +999,7 @@ namespace Grib2Tools
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            int rW1 = DATA_31_34;
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || rW1 == 0) ? rW1 : Math.Pow(rW1, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
 
             if (clsGrib2Control.GRIB2LOG_FLAG == true)
             {
@@ -1146,8 +1140,7 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            int rW = DATA_25_28;
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || rW == 0) ? rW : Math.Pow(rW, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
@@ -1158,8 +1151,7 @@ namespace Grib2Tools
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            int rW1 = DATA_31_34;
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || rW1 == 0) ? rW1 : Math.Pow(rW1, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
 
             // 35 - 36 - 資料の参照時刻（西暦年）
             DATA_35_36 = GribNumbers.int2(raf);
@@ -1336,8 +1328,7 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            int rW = DATA_25_28;
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || rW == 0) ? rW : Math.Pow(rW, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
@@ -1348,8 +1339,7 @@ namespace Grib2Tools
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            int rW1 = DATA_31_34;
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || rW1 == 0) ? rW1 : Math.Pow(rW1, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
 
             // 35 - 資料の参照時刻
             DATA_35 = GribNumbers.int1(raf);
@@ -1520,8 +1510,7 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            int rW = DATA_25_28;
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || rW == 0) ? rW : Math.Pow(rW, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
@@ -1532,8 +1521,7 @@ namespace Grib2Tools
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            int rW1 = DATA_31_34;
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || rW1 == 0) ? rW1 : Math.Pow(rW1, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
 
             // 35 --  36 : 資料の参照時刻（西暦年）
             DATA_35_36 = GribNumbers.int2(raf);
