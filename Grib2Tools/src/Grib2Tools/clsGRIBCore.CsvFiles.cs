@@ -368,7 +368,7 @@ namespace Grib2Tools
             String wStr = "";
             String[] wAry = null;
 
-            var wAppDir = Core_FileRead_CSV_Data_AppNumber;
+            var wAppNumber = Core_FileRead_CSV_Data_AppNumber;
             var wFileName = Core_FileRead_CSV_Data_FileName;
             var wReadFlag = Core_FileRead_CSV_Data_ReadFlag;
 
@@ -386,7 +386,7 @@ namespace Grib2Tools
                 gGrib_Datemmmm = gGrib_DateTime.Substring(14, 2);
                 gGrib_JAPAN_FILE_DATETIME_STR = String.Format("{0:yyyyMMdd_HHmmss}", DateTime.Parse(gGrib_DateTime)).Trim() + ".CSV";
                 
-                    switch (wAppDir)
+                    switch (wAppNumber)
                     {
                         case 1:
                             Grib2Section4.SECTION4_ADDHOUR = int.Parse(wAry[2].Trim());
