@@ -142,16 +142,16 @@ namespace HeavyRainCalculation.Tests
             Assert.Equal(2, clsGRIBCore.gIdo_Cnt);
             Assert.Equal(3, clsGRIBCore.gKeido_Cnt);
 
-            // each re-cut is named after the time of its own CSV (03:00, then 04:00)
-            File.WriteAllLines(Out("b.CSV"), File.ReadAllLines(Out("a.CSV")).Select((l, i) => i == 0 ? l.Replace(" 03:00:00", " 04:00:00") : l), System.Text.Encoding.UTF8);
+            // each re-cut is named after the time of its own CSV (03:00 UTC is 12:00 JST, then 13:00)
+            File.WriteAllLines(Out("b.CSV"), File.ReadAllLines(Out("a.CSV")).Select((l, i) => i == 0 ? l.Replace(" 12:00:00", " 13:00:00") : l), System.Text.Encoding.UTF8);
             clsGRIBCore.gSECTION4_MAXCnt = 2;
             clsGRIBCore.Core_Read_CSV_DataFileS_OutType = 1;
             clsGRIBCore.Core_Read_CSV_DataFileS(1, Out("a.CSV"), Out(@"csvs\out.CSV"), 1, 34.89, 135.11, 34.79, 135.31);
             clsGRIBCore.Core_Read_CSV_DataFileS(1, Out("b.CSV"), Out(@"csvs\out.CSV"), 1, 34.89, 135.11, 34.79, 135.31);
             Assert.Equal(0, clsGRIBCore.ERROR_CODE);
             string[] csvs = Directory.GetFiles(Out(@"csvs\2020"), "*.CSV", SearchOption.AllDirectories);
-            Assert.Equal(new[] { "20200704_030000_01.CSV", "20200704_040000_01.CSV" }, csvs.Select(Path.GetFileName).OrderBy(n => n));
-            Assert.Equal(new[] { "34.9000015,10,10,10", "34.7999992,0.5,0.5,-1" }, File.ReadAllLines(Out(@"csvs\2020\07\04\20200704_030000_01.CSV")).Skip(8).ToArray());
+            Assert.Equal(new[] { "20200704_120000_01.CSV", "20200704_130000_01.CSV" }, csvs.Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(new[] { "34.9000015,10,10,10", "34.7999992,0.5,0.5,-1" }, File.ReadAllLines(Out(@"csvs\2020\07\04\20200704_120000_01.CSV")).Skip(8).ToArray());
         }
 
         [Fact]
@@ -199,7 +199,7 @@ namespace HeavyRainCalculation.Tests
             Directory.CreateDirectory(Out("aria4"));
             Assert.Equal(0, clsGRIBCore.Get_Aria_RainData4(Out(@"aria4\x.CSV"), 35.0, 135.0, 34.8, 135.3, 0));
             Assert.Equal(new[] { "2020_0704_0705_1.CSV", "2020_0704_0705_20.CSV" }, Directory.GetFiles(Out("aria4")).Select(Path.GetFileName).OrderBy(n => n));
-            Assert.Equal("2020/07/04,03:00:00,10.00", File.ReadAllLines(Out(@"aria4\2020_0704_0705_1.CSV")).Last());
+            Assert.Equal("2020/07/04,12:00:00,10.00", File.ReadAllLines(Out(@"aria4\2020_0704_0705_1.CSV")).Last());
             Assert.DoesNotContain(File.ReadAllLines(Out(@"aria4\2020_0704_0705_20.CSV")), l => l.StartsWith("2020/07/04"));
 
             // a stop ends the area files after the current block: blocks of one cell, one file

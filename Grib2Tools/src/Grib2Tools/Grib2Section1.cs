@@ -112,7 +112,7 @@ namespace Grib2Tools
 				Grib2Section1.DATA_19 = GribNumbers.int1(raf);
 				Grib2Section1.DATA_BASE_TIME = new DateTime(Grib2Section1.DATA_13_14, Grib2Section1.DATA_15, Grib2Section1.DATA_16, Grib2Section1.DATA_17, Grib2Section1.DATA_18, Grib2Section1.DATA_19, DateTimeKind.Utc);
 				Grib2Section1.DATA_BASE_TIMESTR = Grib2Section1.DATA_BASE_TIME.ToString("yyyy/MM/dd HH:mm:ss");
-				Grib2Section1.DATA_JAPAN_TIME = TimeZoneInfo.ConvertTimeFromUtc(Grib2Section1.DATA_BASE_TIME, TimeZoneInfo.Local);
+				Grib2Section1.DATA_JAPAN_TIME = Grib2Section1.DATA_BASE_TIME.AddHours(9);
 				Grib2Section1.DATA_JAPAN_TIMESTR = Grib2Section1.DATA_JAPAN_TIME.ToString("yyyy/MM/dd HH:mm:ss");
 				Grib2Section1.DATA_20 = GribNumbers.int1(raf);
 				Grib2Section1.DATA_21 = GribNumbers.int1(raf);
@@ -156,7 +156,7 @@ namespace Grib2Tools
 			clsGrib2Control.GRIB2LOG_DATA.Append(Environment.NewLine);
 			Grib2Section1.DATA_BASE_TIME = new DateTime(Grib2Section1.DATA_13_14, Grib2Section1.DATA_15, Grib2Section1.DATA_16, Grib2Section1.DATA_17, Grib2Section1.DATA_18, Grib2Section1.DATA_19, DateTimeKind.Utc);
 			Grib2Section1.DATA_BASE_TIMESTR = Grib2Section1.DATA_BASE_TIME.ToString("yyyy/MM/dd HH:mm:ss");
-			Grib2Section1.DATA_JAPAN_TIME = TimeZoneInfo.ConvertTimeFromUtc(Grib2Section1.DATA_BASE_TIME, TimeZoneInfo.Local);
+			Grib2Section1.DATA_JAPAN_TIME = Grib2Section1.DATA_BASE_TIME.AddHours(9);
 			Grib2Section1.DATA_JAPAN_TIMESTR = Grib2Section1.DATA_JAPAN_TIME.ToString("yyyy/MM/dd HH:mm:ss");
 			clsGrib2Control.GRIB2LOG_DATA.AppendFormat("     20    : {0}", Grib2Section1.DATA_20);
 			clsGrib2Control.GRIB2LOG_DATA.Append(Environment.NewLine);

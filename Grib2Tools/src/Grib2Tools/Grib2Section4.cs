@@ -555,18 +555,18 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : DATA_25_28 * Math.Pow(10, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
 
             // 30 - 第2固定面のスケール・ファクター 
-            DATA_30 = GribNumbers.int1(raf);
+            DATA_30 = GribNumbers.int1Signed(raf);
 
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : DATA_31_34 * Math.Pow(10, -DATA_30));
 
             // 35 - 36 - 資料の参照時刻（西暦年）
             DATA_35_36 = GribNumbers.int2(raf);
@@ -586,7 +586,7 @@ namespace Grib2Tools
             DATA_BASE_TIME = new DateTime(DATA_35_36, DATA_37, DATA_38, DATA_39, DATA_40, DATA_41, DateTimeKind.Utc);
             DATA_BASE_TIMESTR = DATA_BASE_TIME.ToString("yyyy/MM/dd HH:mm:ss");
 
-            DATA_JAPAN_TIME = TimeZoneInfo.ConvertTimeFromUtc(DATA_BASE_TIME, TimeZoneInfo.Local);
+            DATA_JAPAN_TIME = DATA_BASE_TIME.AddHours(9);
             DATA_JAPAN_TIMESTR = DATA_JAPAN_TIME.ToString("yyyy/MM/dd HH:mm:ss");
 
             // 42 - 資料の作成状況
@@ -771,18 +771,18 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : DATA_25_28 * Math.Pow(10, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
 
             // 30 - 第2固定面のスケール・ファクター 
-            DATA_30 = GribNumbers.int1(raf);
+            DATA_30 = GribNumbers.int1Signed(raf);
 
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : DATA_31_34 * Math.Pow(10, -DATA_30));
 
             // 35 - 36 - 資料の参照時刻（西暦年）
             DATA_35_36 = GribNumbers.int2(raf);
@@ -802,7 +802,7 @@ namespace Grib2Tools
             DATA_BASE_TIME = new DateTime(DATA_35_36, DATA_37, DATA_38, DATA_39, DATA_40, DATA_41, DateTimeKind.Utc);
             DATA_BASE_TIMESTR = DATA_BASE_TIME.ToString("yyyy/MM/dd HH:mm:ss");
 
-            DATA_JAPAN_TIME = TimeZoneInfo.ConvertTimeFromUtc(DATA_BASE_TIME, TimeZoneInfo.Local);
+            DATA_JAPAN_TIME = DATA_BASE_TIME.AddHours(9);
             DATA_JAPAN_TIMESTR = DATA_JAPAN_TIME.ToString("yyyy/MM/dd HH:mm:ss");
 
             // 42 - 資料の作成状況
@@ -988,18 +988,18 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : DATA_25_28 * Math.Pow(10, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
 
             // 30 - 第2固定面のスケール・ファクター 
-            DATA_30 = GribNumbers.int1(raf);
+            DATA_30 = GribNumbers.int1Signed(raf);
 
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : DATA_31_34 * Math.Pow(10, -DATA_30));
 
             if (clsGrib2Control.GRIB2LOG_FLAG == true)
             {
@@ -1140,18 +1140,18 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : DATA_25_28 * Math.Pow(10, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
 
             // 30 - 第2固定面のスケール・ファクター 
-            DATA_30 = GribNumbers.int1(raf);
+            DATA_30 = GribNumbers.int1Signed(raf);
 
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : DATA_31_34 * Math.Pow(10, -DATA_30));
 
             // 35 - 36 - 資料の参照時刻（西暦年）
             DATA_35_36 = GribNumbers.int2(raf);
@@ -1171,7 +1171,7 @@ namespace Grib2Tools
             DATA_BASE_TIME = new DateTime(DATA_35_36, DATA_37, DATA_38, DATA_39, DATA_40, DATA_41, DateTimeKind.Utc);
             DATA_BASE_TIMESTR = DATA_BASE_TIME.ToString("yyyy/MM/dd HH:mm:ss");
 
-            DATA_JAPAN_TIME = TimeZoneInfo.ConvertTimeFromUtc(DATA_BASE_TIME, TimeZoneInfo.Local);
+            DATA_JAPAN_TIME = DATA_BASE_TIME.AddHours(9);
             DATA_JAPAN_TIMESTR = DATA_JAPAN_TIME.ToString("yyyy/MM/dd HH:mm:ss");
 
             // 42 - 資料の作成状況
@@ -1328,18 +1328,18 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : DATA_25_28 * Math.Pow(10, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
 
             // 30 - 第2固定面のスケール・ファクター 
-            DATA_30 = GribNumbers.int1(raf);
+            DATA_30 = GribNumbers.int1Signed(raf);
 
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : DATA_31_34 * Math.Pow(10, -DATA_30));
 
             // 35 - 資料の参照時刻
             DATA_35 = GribNumbers.int1(raf);
@@ -1510,18 +1510,18 @@ namespace Grib2Tools
             // 25 - 28 - 第1固定面の尺度付きの値
             DATA_25_28 = GribNumbers.int4(raf);
 
-            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : Math.Pow(DATA_25_28, -DATA_24));
+            FirstFixedSurfaceValue = (float)((DATA_24 == 0 || DATA_25_28 == 0) ? DATA_25_28 : DATA_25_28 * Math.Pow(10, -DATA_24));
 
             // 29 - 第2固定面の種別 
             DATA_29 = GribNumbers.int1(raf);
 
             // 30 - 第2固定面のスケール・ファクター 
-            DATA_30 = GribNumbers.int1(raf);
+            DATA_30 = GribNumbers.int1Signed(raf);
 
             // 31 - 34 - 第2固定面の尺度付きの値 
             DATA_31_34 = GribNumbers.int4(raf);
 
-            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : Math.Pow(DATA_31_34, -DATA_30));
+            SecondFixedSurfaceValue = (float)((DATA_30 == 0 || DATA_31_34 == 0) ? DATA_31_34 : DATA_31_34 * Math.Pow(10, -DATA_30));
 
             // 35 --  36 : 資料の参照時刻（西暦年）
             DATA_35_36 = GribNumbers.int2(raf);
@@ -1545,7 +1545,7 @@ namespace Grib2Tools
             DATA_BASE_TIME = new DateTime(DATA_35_36, DATA_37, DATA_38, DATA_39, DATA_40, DATA_41, DateTimeKind.Utc);
             DATA_BASE_TIMESTR = DATA_BASE_TIME.ToString("yyyy/MM/dd HH:mm:ss");
             
-            DATA_JAPAN_TIME = TimeZoneInfo.ConvertTimeFromUtc(DATA_BASE_TIME, TimeZoneInfo.Local);
+            DATA_JAPAN_TIME = DATA_BASE_TIME.AddHours(9);
             DATA_JAPAN_TIMESTR = DATA_JAPAN_TIME.ToString("yyyy/MM/dd HH:mm:ss");
 
             // 42     : 資料の作成状況

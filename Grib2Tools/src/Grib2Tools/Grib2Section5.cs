@@ -143,7 +143,7 @@ namespace Grib2Tools
                     clsGrib2Control.GRIB2LOG_DATA.AppendFormat("{0} -- {1}: {2}", j, j + 1, DATA_LEVEL[i]);
                 }
                 clsGrib2Control.GRIB2LOG_DATA.Append(Environment.NewLine);
-                j++;
+                j += 2;
             }
         }
 

@@ -90,15 +90,23 @@ namespace Grib2Tools
                     DATA_nn = new int[nout];
                     GCHandle lv = GCHandle.Alloc(DATA_nn, GCHandleType.Pinned);
                     GCHandle din = GCHandle.Alloc(DATA_RAW, GCHandleType.Pinned);
-                    decode_data(lv.AddrOfPinnedObject(), din.AddrOfPinnedObject(), nin, nout, maxv, nbit);
-                    lv.Free();
-                    din.Free();
+                    try
+                    {
+                        decode_data(lv.AddrOfPinnedObject(), din.AddrOfPinnedObject(), nin, nout, maxv, nbit);
+                    }
+                    finally
+                    {
+                        lv.Free();
+                        din.Free();
+                    }
 
                     retcode = true;
                 }
                 catch (Exception exception)
                 {
                     string message = exception.Message;
+                    clsGrib2Control.GRIB2LOG_DATA.Append("[ SECTION 7 ] DECODE ERROR :" + message);
+                    clsGrib2Control.GRIB2LOG_DATA.Append(Environment.NewLine);
                     retcode = false;
                 }
             }
@@ -162,15 +170,23 @@ namespace Grib2Tools
                     DATA_nn = new int[nout];
                     GCHandle lv = GCHandle.Alloc(DATA_nn, GCHandleType.Pinned);
                     GCHandle din = GCHandle.Alloc(DATA_RAW, GCHandleType.Pinned);
-                    decode2_data(lv.AddrOfPinnedObject(), din.AddrOfPinnedObject(), nin, nout, maxv, nbit);
-                    lv.Free();
-                    din.Free();
+                    try
+                    {
+                        decode2_data(lv.AddrOfPinnedObject(), din.AddrOfPinnedObject(), nin, nout, maxv, nbit);
+                    }
+                    finally
+                    {
+                        lv.Free();
+                        din.Free();
+                    }
 
                     retcode = true;
                 }
                 catch (Exception exception)
                 {
                     string message = exception.Message;
+                    clsGrib2Control.GRIB2LOG_DATA.Append("[ SECTION 7 ] DECODE ERROR :" + message);
+                    clsGrib2Control.GRIB2LOG_DATA.Append(Environment.NewLine);
                     retcode = false;
                 }
             }
