@@ -42,7 +42,7 @@ namespace Grib2Tools
 
         //配列に読み込む
         string[] dat = File.ReadAllLines(aTargetFile, enc);
-        if (dat.Length < 1)
+        if (dat.Length < 2)
         {
           //行数が無い場合は、無し(-1)
           return -1;
@@ -168,7 +168,7 @@ namespace Grib2Tools
 
         //配列に読み込む
         string[] dat = File.ReadAllLines(aTargetFile, enc);
-        if (dat.Length < 1)
+        if (dat.Length < 2)
         {
           //行数が無い場合は、無し(-1)
           return -1;
@@ -296,7 +296,7 @@ namespace Grib2Tools
 
         //配列に読み込む
         string[] dat = File.ReadAllLines(aTargetFile, enc);
-        if (dat.Length < 1)
+        if (dat.Length < 2)
         {
           //行数が無い場合は、無し(-1)
           return -1;

@@ -461,6 +461,7 @@ namespace Grib2Tools
                         catch (Exception ex)
                         {
                             string rMsg = ex.Message;
+                            if (objSWriter != null) objSWriter.Close();
 
                             return -1;
                         }

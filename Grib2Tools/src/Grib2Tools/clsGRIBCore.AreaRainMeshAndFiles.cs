@@ -80,7 +80,7 @@ namespace Grib2Tools
             }
 
             if (aFileName.Trim() == "") return -1;
-            StreamWriter aFp;
+            StreamWriter aFp = null;
             string aBuf = gGrib_DateTime.Replace(" ", ",").Trim();
             int itSTIdx;
             int itEDIdx;
@@ -377,6 +377,7 @@ namespace Grib2Tools
                     catch (System.Exception ex)
                     {
                         string rMsg = ex.Message;
+                        if (aFp != null) aFp.Close();
                         ERROR_CODE = 9280;
                         return -2;
                     }
@@ -475,6 +476,7 @@ namespace Grib2Tools
                             catch (System.Exception ex)
                             {
                                 string rMsg = ex.Message;
+                                if (aFp != null) aFp.Close();
                                 ERROR_CODE = 9290;
                                 return -2;
                             }
@@ -516,6 +518,7 @@ namespace Grib2Tools
                         catch (System.Exception ex)
                         {
                             string rMsg = ex.Message;
+                            if (aFp != null) aFp.Close();
                             return -2;
                         }
 
@@ -523,6 +526,7 @@ namespace Grib2Tools
                     catch (System.Exception ex)
                     {
                         string rMsg = ex.Message;
+                        if (aFp != null) aFp.Close();
                         ERROR_CODE = 9300;
                         return -2;
                     }
@@ -757,7 +761,7 @@ namespace Grib2Tools
                 return rtnV;
             }
 
-            StreamWriter pFp;
+            StreamWriter pFp = null;
 
 
 
@@ -804,6 +808,7 @@ namespace Grib2Tools
             catch (System.Exception ex)
             {
                 string rMsg = ex.Message;
+                if (pFp != null) pFp.Close();
                 ERROR_CODE = 9370;
                 return -3;
             }

@@ -219,11 +219,13 @@ namespace Grib2Tools
                     {
                         if (Make_Time_Data(ref gGRIB_TimeTable) != 0)
                         {
+                            clsGrib2Control.GRIB2_CloseFile();
                             return -1;
                         }
                         Core_FileRead_GRIB2_HeaderData_SkipCnt = rec_count - 1;
                         if (FileRead_GRIB2_HeaderDataCore() != 0)
                         {
+                            clsGrib2Control.GRIB2_CloseFile();
                             return -2;
                         }
 
@@ -266,6 +268,8 @@ namespace Grib2Tools
             catch (Exception ex)
             {
                 string errMsg = ex.Message;
+                if (clsGrib2Control.raf != null) clsGrib2Control.GRIB2_CloseFile();
+                clsGrib2Control.GRIB2LOG_DATA.Append(errMsg);
                 ERROR_CODE = 9020;
 
                 return -9999;
@@ -554,11 +558,13 @@ namespace Grib2Tools
                     {
                         if (Make_Time_Data(ref gGRIB_TimeTable) != 0)
                         {
+                            clsGrib2Control.GRIB2_CloseFile();
                             return -1;
                         }
                         Core_FileRead_GRIB2_HeaderData_SkipCnt = rec_count - 1;
                         if (FileRead_GRIB2_HeaderDataCore() != 0)
                         {
+                            clsGrib2Control.GRIB2_CloseFile();
                             return -2;
                         }
 
@@ -622,6 +628,8 @@ namespace Grib2Tools
             catch (Exception ex)
             {
                 string errMsg = ex.Message;
+                if (clsGrib2Control.raf != null) clsGrib2Control.GRIB2_CloseFile();
+                clsGrib2Control.GRIB2LOG_DATA.Append(errMsg);
                 ERROR_CODE = 9030;
 
                 return -9999;
@@ -837,11 +845,13 @@ namespace Grib2Tools
                     {
                         if (Make_Time_Data(ref gGRIB_TimeTable) != 0)
                         {
+                            clsGrib2Control.GRIB2_CloseFile();
                             return -1;
                         }
                         Core_FileRead_GRIB2_HeaderData_SkipCnt = rec_count - 1;
                         if (FileRead_GRIB2_HeaderDataCore() != 0)
                         {
+                            clsGrib2Control.GRIB2_CloseFile();
                             return -2;
                         }
 
@@ -889,6 +899,8 @@ namespace Grib2Tools
             catch (Exception ex)
             {
                 string errMsg = ex.Message;
+                if (clsGrib2Control.raf != null) clsGrib2Control.GRIB2_CloseFile();
+                clsGrib2Control.GRIB2LOG_DATA.Append(errMsg);
                 ERROR_CODE = 9040;
 
 

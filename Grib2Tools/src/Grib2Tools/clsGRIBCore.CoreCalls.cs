@@ -322,6 +322,7 @@ namespace Grib2Tools
             catch (Exception ex)
             {
                 string Msg = ex.Message;
+                clsGrib2Control.GRIB2LOG_DATA.Append(Msg);
                 ERROR_CODE = 9010;
                 return -9999;
             }

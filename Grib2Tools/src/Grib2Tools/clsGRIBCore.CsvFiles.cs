@@ -44,6 +44,7 @@ namespace Grib2Tools
                                 catch (Exception ex)
                                 {    
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -66,6 +67,7 @@ namespace Grib2Tools
                                 catch (Exception ex)
                                 {    
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -88,6 +90,7 @@ namespace Grib2Tools
                                 catch (Exception ex)
                                 {    
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -110,6 +113,7 @@ namespace Grib2Tools
                                 catch (Exception ex)
                                 {    
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -132,6 +136,7 @@ namespace Grib2Tools
                                 catch (Exception ex)
                                 {    
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -154,6 +159,7 @@ namespace Grib2Tools
                                 catch (Exception ex)
                                 {    
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -176,6 +182,7 @@ namespace Grib2Tools
                                 catch (Exception er)
                                 {    
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -198,6 +205,7 @@ namespace Grib2Tools
                                 catch (Exception ts)
                                 {    
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -220,6 +228,7 @@ namespace Grib2Tools
                                 catch (Exception xs)
                                 {    
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -242,6 +251,7 @@ namespace Grib2Tools
                                 catch (Exception gr)
                                 {    
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -264,6 +274,7 @@ namespace Grib2Tools
                                 catch (Exception ex)
                                 {    
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -286,6 +297,7 @@ namespace Grib2Tools
                                 catch (Exception ex)
                                 {    
                                     gGrib_Data[ii, jj] = 0;    
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -308,6 +320,7 @@ namespace Grib2Tools
                                 catch (Exception ex)
                                 {    
                                     gGrib_Data[ii, jj] = 0;    
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }
@@ -330,6 +343,7 @@ namespace Grib2Tools
                                 catch (Exception ex)
                                 {
                                     gGrib_Data[ii, jj] = 0;
+                                    wCnt = wCnt + 1;
                                 }
                                 jj++;
                             }

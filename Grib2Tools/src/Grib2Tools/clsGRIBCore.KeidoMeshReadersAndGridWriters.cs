@@ -181,11 +181,13 @@ namespace Grib2Tools
 						{
 							if (Make_Time_Data(ref gGRIB_TimeTable) != 0)
 							{
+								clsGrib2Control.GRIB2_CloseFile();
 								return -1;
 							}
 							Core_FileRead_GRIB2_HeaderData_SkipCnt = wSkipCount - 1;
 							if (FileRead_GRIB2_HeaderDataCore() != 0)
 							{
+								clsGrib2Control.GRIB2_CloseFile();
 								return -2;
 							}
 							Write_GRIB2_Convert_DataCore2();
@@ -219,6 +221,8 @@ namespace Grib2Tools
 			catch (Exception ex)
 			{
 				string text = ex.Message;
+				if (clsGrib2Control.raf != null) clsGrib2Control.GRIB2_CloseFile();
+				clsGrib2Control.GRIB2LOG_DATA.Append(text);
 				ERROR_CODE = 9050;
 				return -9999;
 			}
@@ -399,11 +403,13 @@ namespace Grib2Tools
 						{
 							if (Make_Time_Data(ref gGRIB_TimeTable) != 0)
 							{
+								clsGrib2Control.GRIB2_CloseFile();
 								return -1;
 							}
 							Core_FileRead_GRIB2_HeaderData_SkipCnt = wSkipCount - 1;
 							if (FileRead_GRIB2_HeaderDataCore() != 0)
 							{
+								clsGrib2Control.GRIB2_CloseFile();
 								return -2;
 							}
 							Write_GRIB2_Convert_DataCore2();
@@ -437,6 +443,8 @@ namespace Grib2Tools
 			catch (Exception ex)
 			{
 				string text = ex.Message;
+				if (clsGrib2Control.raf != null) clsGrib2Control.GRIB2_CloseFile();
+				clsGrib2Control.GRIB2LOG_DATA.Append(text);
 				ERROR_CODE = 9040;
 				return -9999;
 			}

@@ -307,6 +307,8 @@ namespace Grib2Tools
 						}
 						catch (Exception)
 						{
+							if (sw != null) sw.Close();
+							return -1;
 						}
 						_wKeidoIndexS1 = _wKeidoIndexS1 + gDKeidoCnt;
 					}
@@ -473,6 +475,8 @@ namespace Grib2Tools
 						}
 						catch (Exception)
 						{
+							if (sw != null) sw.Close();
+							return -1;
 						}
 						_wKeidoIndexS1 = _wKeidoIndexS1 + gDKeidoCnt;
 					}
@@ -643,6 +647,8 @@ namespace Grib2Tools
 						}
 						catch (Exception)
 						{
+							if (sw != null) sw.Close();
+							return -1;
 						}
 						_wKeidoIndexS1 = _wKeidoIndexS1 + wKeidoCnt;
 					}

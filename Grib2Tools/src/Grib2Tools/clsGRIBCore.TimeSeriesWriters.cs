@@ -539,7 +539,7 @@ namespace Grib2Tools
                     }
 
                     //既存のファイルに追加
-                    if (qFstFile == true)
+                    if (File.Exists(mGribFilename) == true && qFstFile == true)
                     {
                         tmpS = new StringBuilder();
                         tmpS.Append(mGribDateTm);
@@ -793,7 +793,7 @@ namespace Grib2Tools
                     }
 
                     //既存のファイルに追加
-                    if (qFstFile == true)
+                    if (File.Exists(mGribFilename) == true && qFstFile == true)
                     {
                         tmpS = new StringBuilder();
                         tmpS.Append(mGribDateTm);
