@@ -279,6 +279,7 @@ namespace HeavyRainCalculation
             catch (Exception ex)
             {
                 string msg = ex.Message;
+                MessageBox.Show(msg, "確認", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 
             return ret;
@@ -293,7 +294,10 @@ namespace HeavyRainCalculation
                 string[] value = new string[11];
 
                 Common.DEF_INPUT_XRAINCSV_DIR = this.txtXRAINDir.Text.Trim();
-                Common.DEF_INPUT_AMEDAS_DIR = this.txtAMEDASDir.Text.Trim();
+                if (this.cmbMissingType.SelectedIndex == 1)
+                {
+                    Common.DEF_INPUT_AMEDAS_DIR = this.txtAMEDASDir.Text.Trim();
+                }
                 Common.DEF_ESRI_DIR = this.txtESRIDir.Text.Trim();
                 Common.INPUT_MissingType = this.cmbMissingType.SelectedIndex;
                 Common.INPUT_XRAIN_IDO_S = (Double)this.numIdoS.Value;
@@ -501,6 +505,7 @@ namespace HeavyRainCalculation
             catch (Exception ex)
             {
                 string msg = ex.Message;
+                MessageBox.Show(msg, "確認", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 
             return ret;
@@ -512,6 +517,7 @@ namespace HeavyRainCalculation
             if (!mutex.WaitOne(0, false))
             {
                 Application.Exit();
+                return;
             }
             this.Visible = false;     
             //--  Form のタスクバー表示・非表示を設定するには、

@@ -232,6 +232,7 @@ namespace HeavyRainCalculation
 			catch (System.Exception ex)
 			{
 				string MSG = ex.Message;
+				System.Windows.Forms.MessageBox.Show(MSG, "抽出変換確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
             this.toolStripProgressBar1.Visible = false;
@@ -278,7 +279,7 @@ namespace HeavyRainCalculation
 					{
                         string SetStatus = "(" + (n + 1) + "/" + clsXRAINLIB.gXRAIN_DirFiles.Length + ")";
 
-                        this.toolStripProgressBar1.Value = (int)(this.toolStripProgressBar1.Value + fProgressBarTimes);
+                        this.toolStripProgressBar1.Value = (int)(1 + fProgressBarTimes * (n + 1));
                         this.toolStripStatusLabel1.Text = clsXRAINLIB.Get_File_Name(strXRAIN_FileName) + " 変換中....." + SetStatus;
                         System.Windows.Forms.Application.DoEvents();
 
