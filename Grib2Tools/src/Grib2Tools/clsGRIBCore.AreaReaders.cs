@@ -268,7 +268,7 @@ namespace Grib2Tools
             catch (Exception ex)
             {
                 string errMsg = ex.Message;
-                if (clsGrib2Control.raf != null) clsGrib2Control.GRIB2_CloseFile();
+                clsGrib2Control.GRIB2_CloseFile();
                 clsGrib2Control.GRIB2LOG_DATA.Append(errMsg);
                 ERROR_CODE = 9020;
 
@@ -628,7 +628,7 @@ namespace Grib2Tools
             catch (Exception ex)
             {
                 string errMsg = ex.Message;
-                if (clsGrib2Control.raf != null) clsGrib2Control.GRIB2_CloseFile();
+                clsGrib2Control.GRIB2_CloseFile();
                 clsGrib2Control.GRIB2LOG_DATA.Append(errMsg);
                 ERROR_CODE = 9030;
 
@@ -899,7 +899,7 @@ namespace Grib2Tools
             catch (Exception ex)
             {
                 string errMsg = ex.Message;
-                if (clsGrib2Control.raf != null) clsGrib2Control.GRIB2_CloseFile();
+                clsGrib2Control.GRIB2_CloseFile();
                 clsGrib2Control.GRIB2LOG_DATA.Append(errMsg);
                 ERROR_CODE = 9040;
 

@@ -221,7 +221,7 @@ namespace Grib2Tools
 			catch (Exception ex)
 			{
 				string text = ex.Message;
-				if (clsGrib2Control.raf != null) clsGrib2Control.GRIB2_CloseFile();
+				clsGrib2Control.GRIB2_CloseFile();
 				clsGrib2Control.GRIB2LOG_DATA.Append(text);
 				ERROR_CODE = 9050;
 				return -9999;
@@ -443,7 +443,7 @@ namespace Grib2Tools
 			catch (Exception ex)
 			{
 				string text = ex.Message;
-				if (clsGrib2Control.raf != null) clsGrib2Control.GRIB2_CloseFile();
+				clsGrib2Control.GRIB2_CloseFile();
 				clsGrib2Control.GRIB2LOG_DATA.Append(text);
 				ERROR_CODE = 9040;
 				return -9999;

@@ -52,6 +52,10 @@ namespace Grib2Tools
     [EditorBrowsable(EditorBrowsableState.Never), Browsable(false)]
     public static void GRIB2_CloseFile()
     {
+      if (raf == null)
+      {
+        return;
+      }
       raf.Close();
       raf.Dispose();
     }
